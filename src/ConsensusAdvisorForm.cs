@@ -16,7 +16,7 @@ namespace DASACT
 		private RadioButton[,] APRadioBtns;
 
 		/// <summary>
-		/// CA is only set to null in the code shown.
+		/// CA is created only when battery.txt is missing, to build it.
 		/// </summary>
 		private ContextAdvisor CA;
 		private AvgWeightForm avgWeightForm;
@@ -33,6 +33,7 @@ namespace DASACT
 			fillAxiomaticPropertiesGroupBox();
 
 			CA = null;
+			LoadAxiomaticProperties();
 
 			D1W = D2W = D3W = D4W = D5W = 1;
 			avgWeightForm = new AvgWeightForm(D1W, D2W, D3W, D4W, D5W);
@@ -304,7 +305,7 @@ namespace DASACT
 				D3W = avgWeightForm.D3W;
 				D4W = avgWeightForm.D4W;
 				D5W = avgWeightForm.D5W;
-				updateAverages();
+				updateTableFootNotes();
 			}
 		}
 
@@ -374,8 +375,40 @@ namespace DASACT
 			Program.HelpForm.ShowDialog("About Program");
 		}
 
+		/// <summary>
+		/// Writes battery.txt from the context when it is missing: line n holds, for the pattern
+		/// that GetInFileIndexOfPattern maps to n, D1 to D5 of each function in the table's order.
+		/// </summary>
 		private void LoadAxiomaticProperties()
 		{
+			if (File.Exists("battery.txt"))
+				return;
+			bool hasFailedToLoad;
+			CA = new ContextAdvisor(out hasFailedToLoad);
+			if (hasFailedToLoad)
+				return;
+			using (StreamWriter battery = new StreamWriter("battery.txt"))
+			{
+				for (string pattern = new string('1', numberOfAxiomaticProperties); pattern != "@"; pattern = GetNextPattern(pattern))
+				{
+					// A property k that must be had is (char)('A' + k), one that must be lacked is
+					// (char)('a' + k), and an ignored one has no letter.
+					string patternLetters = "";
+					for (int k = 0; k < numberOfAxiomaticProperties; ++k)
+					{
+						if (pattern[k] == '1')
+							patternLetters += (char)('A' + k);
+						else if (pattern[k] == '0')
+							patternLetters += (char)('a' + k);
+					}
+					for (int i = 0; i < NumberOfFunctionalProperties; ++i)
+					{
+						CA.getDistancesForChoices(patternLetters, ((char)('J' + i)).ToString());
+						battery.Write(CA.AnyPathDistance + " " + CA.AnyPathWithoutEndsDistance + " " + CA.InfDistance + " " + CA.SupDistance + " " + CA.DeltaDistance + " ");
+					}
+					battery.WriteLine("@");
+				}
+			}
 		}
 
 		private void distanceHelpBtn_Click(object sender, EventArgs e)

@@ -350,8 +350,8 @@ namespace DASACT
         /// <summary>
         /// Reads the input file into distinct property rows. It then closes them into the full set
         /// of shared-property groups, sorts the groups by size, and links each group to its direct
-        /// parents and children. It returns false only when the file is missing; the constructor
-        /// stops retrying then because hasFailedToLoad stays false.
+        /// parents and children. It returns false only when the file is missing, and then sets
+        /// hasFailedToLoad, so the constructor stops retrying.
         /// </summary>
         bool initialize(out bool hasFailedToLoad)
         {
@@ -374,7 +374,7 @@ namespace DASACT
             }
             try
             {
-                StreamReader sr1 = new StreamReader(@"C:\Users\Priraro\Desktop\MassivelyThreadedIACP_6,3\z\All.txt");
+                StreamReader sr1 = new StreamReader("All.txt");
                 while ((line = sr1.ReadLine()) != null)
                 {
                     flag = true;
@@ -409,6 +409,7 @@ namespace DASACT
             catch (FileNotFoundException e)
             {
                 MessageBox.Show(e.Message, "File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                hasFailedToLoad = true;
                 return false;
             }
             for (int i = 0; i < numberOfRowsForContext; i++)

@@ -51,9 +51,9 @@ namespace DASACT
                             //This is to check if it is a newick tree
                             if (!TREE.TryFilterNewickTree(inTree, out temp, out errorString))
                             {
-                                // The tree number comes from inputTrees, which is still empty at
-                                // this point, so every failing line is reported as Tree #1.
-                                errorString = "Tree #" + (inputTrees.Count + 1).ToString() + " is not in correct Newick Format:" + "\n > " + errorString;
+                                // The tree number counts the trees read so far, so the failing
+                                // line is reported by its place among the trees.
+                                errorString = "Tree #" + (newickTreesList.Count + 1).ToString() + " is not in correct Newick Format:" + "\n > " + errorString;
                                 // Reading stops at the first malformed tree; the error string is
                                 // non-empty, so all state is cleared further down.
                                 break;
@@ -136,7 +136,7 @@ namespace DASACT
                         //This is to check if it is a newick tree
                         if (!TREE.TryFilterNewickTree(inTree, out temp, out errorString))
                         {
-                            errorString = "Tree #" + (inputTrees.Count + 1).ToString() + " is not in correct Newick Format:" + "\n > " + errorString;
+                            errorString = "Tree #" + (newickTreesList.Count + 1).ToString() + " is not in correct Newick Format:" + "\n > " + errorString;
                             break;
                         }
                         else
