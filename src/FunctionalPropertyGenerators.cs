@@ -934,26 +934,9 @@ namespace DASACT
             foreach (long temp in contained_in)
             {
                 int currentCluster = (int)temp;
-                all_it_intersects_with.Clear();
-                // Collects the single taxa absent from every part found.
-                for (int count = 0; count < ItemsDictionary.MAX; count++)
-                {
-                    found = true;
-                    foreach (long temp2 in contained_in)
-                    {
-                        if ((temp2 / pow(10, count)) % 10 != 0)
-                        {
-                            found = false;
-                            break;
-                        }
-                    }
-                    if (found)
-                    {
-                        all_it_intersects_with.Add(pow(10, count));
-                    }
-                }
 
                 indexingDumm = currentCluster;
+                // Tries each pruned taxon, one outside the candidate, listed above.
                 foreach (long temp2 in all_it_intersects_with)
                 {
                     int singleCluster = (int)temp2;

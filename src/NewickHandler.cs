@@ -80,10 +80,11 @@ namespace DASACT
                     foreach (string treeStr in newickTreesList)
                     {
                         TREE newTree = new TREE();
-                        // A tree that fails to parse is left out without stopping the loop, but
-                        // its error string is kept, and a non-empty string still clears every tree
-                        // below.
-                        if (newTree.tryNewParse(treeStr, out errorString))
+                        string parseError;
+                        // A tree that fails to parse is left out without stopping the loop. Its
+                        // message has a string of its own, so the error of a malformed line above
+                        // is kept, and a non-empty error still clears every tree below.
+                        if (newTree.tryNewParse(treeStr, out parseError))
                         {
                             inputTrees.Add(newTree);
                         }
@@ -159,7 +160,8 @@ namespace DASACT
                 foreach (string treeStr in newickTreesList)
                 {
                     TREE newTree = new TREE();
-                    if (newTree.tryNewParse(treeStr, out errorString))
+                    string parseError;
+                    if (newTree.tryNewParse(treeStr, out parseError))
                     {
                         inputTrees.Add(newTree);
                     }
