@@ -82,8 +82,9 @@ namespace DASACT.Tests
             {
                 if (steps.Count == 0)
                     return;
-                // The shared HelpForm is hidden, not closed, so it may be missing from OpenForms.
-                Form form = Application.OpenForms.Cast<Form>().Concat(new Form[] { Program.HelpForm }).FirstOrDefault(f => f != null && f.Visible && !handled.Contains(f) && steps.Peek().Key(f));
+                // The shared HelpForm is hidden, not closed, so it may be missing from OpenForms,
+                // and so is the file dialog's form, which is the active one.
+                Form form = Application.OpenForms.Cast<Form>().Concat(new Form[] { Program.HelpForm, Form.ActiveForm }).FirstOrDefault(f => f != null && f.Visible && !handled.Contains(f) && steps.Peek().Key(f));
                 if (form == null)
                     return;
                 handled.Add(form);
@@ -107,7 +108,12 @@ namespace DASACT.Tests
         /// <summary>A message box, found by its caption.</summary>
         public DialogDriver Then(string caption, Action<Form> act)
         {
-            steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.Text == caption, act));
+            return Then(f => f.Text == caption, act);
+        }
+
+        public DialogDriver Then(Func<Form, bool> match, Action<Form> act)
+        {
+            steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(match, act));
             return this;
         }
 
@@ -127,6 +133,12 @@ namespace DASACT.Tests
         public static void Click(Control root, string buttonName)
         {
             Find<Button>(root, buttonName).PerformClick();
+        }
+
+        /// <summary>Presses the button of a message box that reads as given.</summary>
+        public static void Answer(Form box, string buttonText)
+        {
+            box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == buttonText).PerformClick();
         }
     }
 }

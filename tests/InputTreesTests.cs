@@ -1,0 +1,166 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DASACT.Tests
+{
+    [Collection("Program")]
+    public class InputTreesTests
+    {
+        private static string WriteTrees(params string[] lines)
+        {
+            string path = Path.GetFullPath("trees-" + System.Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllLines(path, lines);
+            return path;
+        }
+
+        [Fact]
+        public void Import_reads_plain_distance_and_labelled_trees_as_plain_Newick()
+        {
+            string error = NewickHandler.ProcessInputFile(WriteTrees("((A,B),(C,D));", "", "(((A:1,B:1):1,C:2):1,D:3);", "((A,C)x,(B,D)y)z;"));
+            Assert.Equal("", error);
+            Assert.Equal(new[] { "((A,B),(C,D))", "(((A,B),C),D)", "((A,C),(B,D))" }, NewickHandler.InputTrees.Select(t => t.getNewickFormat()));
+        }
+
+        [Fact]
+        public void Import_names_the_malformed_tree_by_its_place_and_keeps_no_tree()
+        {
+            string error = NewickHandler.ProcessInputFile(WriteTrees("((A,B),(C,D));", "", "(((A,B),C),D);", "((A,B),C,D;"));
+            Assert.StartsWith("Tree #3 is not in correct Newick Format", error);
+            Assert.Contains("There are 1 unmatched opening parentheses.", error);
+            Assert.Empty(NewickHandler.InputTrees);
+            Assert.Equal(0, ItemsDictionary.MAX);
+        }
+
+        /// <summary>Types a tree into the Newick parser dialog and submits it.</summary>
+        private static TreeForm Submit(string tree, out DialogResult result, out string report)
+        {
+            TreeForm form = new TreeForm();
+            string shown = null;
+            using (new DialogDriver().Then<TreeForm>(t =>
+            {
+                DialogDriver.Click(t, "submitBtn");
+                shown = DialogDriver.Find<TextBox>(t, "resultsTxtBox").Text;
+                if (t.DialogResult == DialogResult.None)
+                    DialogDriver.Click(t, "cancelBtn");
+            }))
+            {
+                result = form.ShowDialog(tree);
+            }
+            report = shown;
+            return form;
+        }
+
+        [Fact]
+        public void The_parser_dialog_strips_distances_and_inner_labels()
+        {
+            UiThread.Run(() =>
+            {
+                DialogResult result;
+                string report;
+                foreach (var tree in new Dictionary<string, string> { { "(A,(B,C));", "(A,(B,C))" }, { "(A:0.1,(B:0.2,C:0.3):0.4);", "(A,(B,C))" }, { "((A,B)x,C)y;", "((A,B),C)" } })
+                {
+                    using (TreeForm form = Submit(tree.Key, out result, out report))
+                    {
+                        Assert.Equal(DialogResult.OK, result);
+                        Assert.Equal(tree.Value, form.FilteredInputTree);
+                    }
+                }
+            });
+        }
+
+        [Fact]
+        public void The_parser_dialog_reports_an_unbalanced_tree()
+        {
+            UiThread.Run(() =>
+            {
+                DialogResult result;
+                string report;
+                Submit("((A,B),C;", out result, out report).Dispose();
+                Assert.Equal(DialogResult.Cancel, result);
+                Assert.StartsWith("There are 1 unmatched opening parentheses.", report);
+            });
+        }
+
+        [Fact]
+        public void The_parser_dialog_reports_an_empty_tree()
+        {
+            UiThread.Run(() =>
+            {
+                DialogResult result;
+                string report;
+                Submit("  ", out result, out report).Dispose();
+                Assert.Equal(DialogResult.Cancel, result);
+                Assert.Equal("Empty Tree!", report);
+            });
+        }
+
+        private static IEnumerable<Control> Descendants(Control root)
+        {
+            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        [Fact]
+        public void Input_trees_are_edited_deleted_and_saved_one_a_line_and_unsaved_ones_are_asked_about()
+        {
+            UiThread.Run(() =>
+            {
+                string path = Path.GetFullPath("saved-" + System.Guid.NewGuid().ToString("N") + ".txt");
+                string titleAfterSave = null, titleAfterDeleteAll = null;
+                bool keptOpen = false;
+                int rowsAfterDeleteAll = -1;
+                using (ConsensusGeneratorForm generator = new ConsensusGeneratorForm())
+                using (DialogDriver driver = new DialogDriver())
+                {
+                    driver.Then<ConsensusGeneratorForm>(g =>
+                    {
+                        GeneratorTests.AddTrees(driver, g, new[] { "((A,B),C,D);", "((A,C),B,D);", "((A,D),B,C);" });
+                        DataGridView table = DialogDriver.Find<DataGridView>(g, "inputTreesTable");
+                        GroupBox box = DialogDriver.Find<GroupBox>(g, "inputTreesGroupBox");
+
+                        table.CurrentCell = table[0, 0];
+                        driver.Then<TreeForm>(t => { DialogDriver.Find<TextBox>(t, "inputTxtBox").Text = "((A:1,B:1):1,C:1,D:1);"; DialogDriver.Click(t, "submitBtn"); });
+                        DialogDriver.Click(g, "editBtn");
+                        table.CurrentCell = table[0, 1];
+                        DialogDriver.Click(g, "deleteTreeBtn");
+
+                        // The file dialog: its file name box, then its Save button.
+                        driver.Then(d => Descendants(d).OfType<ComboBox>().Any(), d =>
+                        {
+                            Descendants(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                            Descendants(d).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                        });
+                        driver.Then("Successfully Saved", m => m.Close());
+                        DialogDriver.Click(g, "saveAsTreesBtn");
+                        titleAfterSave = box.Text;
+
+                        driver.Then("Warning", m => DialogDriver.Answer(m, "Yes"));
+                        DialogDriver.Click(g, "deleteAllBtn");
+                        rowsAfterDeleteAll = table.Rows.Count;
+                        titleAfterDeleteAll = box.Text;
+                        // No keeps the window; the next close is answered Yes.
+                        driver.Then("Confirm exit", m =>
+                        {
+                            DialogDriver.Answer(m, "No");
+                            g.BeginInvoke(new System.Action(() =>
+                            {
+                                keptOpen = g.Visible;
+                                driver.Then("Confirm exit", again => DialogDriver.Answer(again, "Yes"));
+                                DialogDriver.Click(g, "cancelBtn");
+                            }));
+                        });
+                        DialogDriver.Click(g, "cancelBtn");
+                    });
+                    generator.ShowDialog(new List<string>(), new List<int>());
+                }
+                Assert.True(keptOpen);
+                Assert.Equal(new[] { "((A,B),C,D)", "((A,D),B,C)" }, File.ReadAllLines(path));
+                Assert.Equal("Input Trees", titleAfterSave);
+                Assert.Equal(0, rowsAfterDeleteAll);
+                Assert.Equal("Input Trees*", titleAfterDeleteAll);
+            });
+        }
+    }
+}
