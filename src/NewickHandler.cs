@@ -99,16 +99,16 @@ namespace DASACT
             // before the error.
             FunctionalPropertyGenerators.INPUT_TREES = inputTrees.Count;//determining the pow(2, INPUT_TREES)
 
-            // On any error all cached data is dropped, including the cached candidate trees and
-            // subsets built for the previous taxon set, so a later method cannot reuse stale
-            // arrays.
+            // The cached candidate trees and subsets were built for the previous taxon set, so
+            // they are dropped on every read, and a later method cannot reuse stale arrays. On
+            // an error the trees and taxa are dropped too.
+            allTrees.Clear();
+            subsetsOfS = null;
+            groupsWith = null;
             if (errorString != "")
             {
                 inputTrees.Clear();
                 ItemsDictionary.Items.Clear();
-                allTrees.Clear();
-                subsetsOfS = null;
-                groupsWith = null;
                 GC.Collect();
             }
             return errorString;
@@ -173,13 +173,13 @@ namespace DASACT
             }
             FunctionalPropertyGenerators.INPUT_TREES = inputTrees.Count;//determining the pow(2, INPUT_TREES)
 
+            allTrees.Clear();
+            subsetsOfS = null;
+            groupsWith = null;
             if (errorString != "")
             {
                 inputTrees.Clear();
                 ItemsDictionary.Items.Clear();
-                allTrees.Clear();
-                subsetsOfS = null;
-                groupsWith = null;
                 GC.Collect();
             }
             return errorString;
@@ -233,7 +233,7 @@ namespace DASACT
                     return TranslateTreeFromIntToString(FunctionalPropertyGenerators.getDurchshnittConsensusFunctionTree(inputTrees));
                 case "Median":
                     // Median and Asymmetric Median search every candidate tree, which are built
-                    // once and cached until the next error clears them.
+                    // once and cached until the next read of input trees clears them.
                     GenerateAllTreesIfNeeded();
                     return TranslateTreeFromIntToString(FunctionalPropertyGenerators.getMedianConsensusFunction(inputTrees, allTrees));
                 case "Majority Plus":
