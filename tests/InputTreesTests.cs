@@ -140,7 +140,7 @@ namespace DASACT.Tests
                         DialogDriver.Click(g, "deleteAllBtn");
                         rowsAfterDeleteAll = table.Rows.Count;
                         titleAfterDeleteAll = box.Text;
-                        // No keeps the window; the next close is answered Yes.
+                        // Closing the window: No keeps it; the next close is answered Yes.
                         driver.Then("Confirm exit", m =>
                         {
                             DialogDriver.Answer(m, "No");
@@ -148,10 +148,10 @@ namespace DASACT.Tests
                             {
                                 keptOpen = g.Visible;
                                 driver.Then("Confirm exit", again => DialogDriver.Answer(again, "Yes"));
-                                DialogDriver.Click(g, "cancelBtn");
+                                g.Close();
                             }));
                         });
-                        DialogDriver.Click(g, "cancelBtn");
+                        g.Close();
                     });
                     generator.ShowDialog(new List<string>(), new List<int>());
                 }
