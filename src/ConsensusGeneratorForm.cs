@@ -202,7 +202,9 @@ namespace DASACT
                     // Loading a file replaces all rows rather than appending to them.
                     inputTreesTable.Rows.Clear();
                     int index = -1;
-                    foreach (TREE tmp in NewickHandler.InputTrees)
+                    // Each new cell value re-reads the table into InputTrees (CellValueChanged), so
+                    // the rows are filled from a copy of the trees read from the file.
+                    foreach (TREE tmp in new List<TREE>(NewickHandler.InputTrees))
                     {
                         index = inputTreesTable.Rows.Add();
                         inputTreesTable[0, index].Value = tmp.getNewickFormat();

@@ -17,11 +17,29 @@ namespace DASACT.Tests
         }
 
         [Fact]
-        public void Import_reads_plain_distance_and_labelled_trees_as_plain_Newick()
+        public void Import_lists_plain_distance_and_labelled_trees_in_plain_Newick()
         {
-            string error = NewickHandler.ProcessInputFile(WriteTrees("((A,B),(C,D));", "", "(((A:1,B:1):1,C:2):1,D:3);", "((A,C)x,(B,D)y)z;"));
-            Assert.Equal("", error);
-            Assert.Equal(new[] { "((A,B),(C,D))", "(((A,B),C),D)", "((A,C),(B,D))" }, NewickHandler.InputTrees.Select(t => t.getNewickFormat()));
+            UiThread.Run(() =>
+            {
+                string path = WriteTrees("((A,B),(C,D));", "", "(((A:1,B:1):1,C:2):1,D:3);", "((A,C)x,(B,D)y)z;");
+                List<string> rows = null;
+                string title = null;
+                using (ConsensusGeneratorForm generator = new ConsensusGeneratorForm())
+                using (DialogDriver driver = new DialogDriver())
+                {
+                    driver.Then<ConsensusGeneratorForm>(g =>
+                    {
+                        driver.Then(IsFileDialog, d => ChooseFile(d, path, "Open"));
+                        DialogDriver.Click(g, "importInputTreesBtn");
+                        rows = DialogDriver.Find<DataGridView>(g, "inputTreesTable").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToList();
+                        title = DialogDriver.Find<GroupBox>(g, "inputTreesGroupBox").Text;
+                        DialogDriver.Click(g, "cancelBtn");
+                    });
+                    generator.ShowDialog(new List<string>(), new List<int>());
+                }
+                Assert.Equal(new[] { "((A,B),(C,D))", "(((A,B),C),D)", "((A,C),(B,D))" }, rows);
+                Assert.Equal("Input Trees", title);
+            });
         }
 
         [Fact]
@@ -102,6 +120,18 @@ namespace DASACT.Tests
             return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
 
+        private static bool IsFileDialog(Form form)
+        {
+            return Descendants(form).OfType<ComboBox>().Any();
+        }
+
+        /// <summary>Types the path into the file dialog's name box and presses its button.</summary>
+        private static void ChooseFile(Form dialog, string path, string button)
+        {
+            Descendants(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            Descendants(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
+        }
+
         [Fact]
         public void Input_trees_are_edited_deleted_and_saved_one_a_line_and_unsaved_ones_are_asked_about()
         {
@@ -126,12 +156,7 @@ namespace DASACT.Tests
                         table.CurrentCell = table[0, 1];
                         DialogDriver.Click(g, "deleteTreeBtn");
 
-                        // The file dialog: its file name box, then its Save button.
-                        driver.Then(d => Descendants(d).OfType<ComboBox>().Any(), d =>
-                        {
-                            Descendants(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                            Descendants(d).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                        });
+                        driver.Then(IsFileDialog, d => ChooseFile(d, path, "Save"));
                         driver.Then("Successfully Saved", m => m.Close());
                         DialogDriver.Click(g, "saveAsTreesBtn");
                         titleAfterSave = box.Text;
