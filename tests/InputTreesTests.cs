@@ -90,28 +90,18 @@ namespace DASACT.Tests
         }
 
         [Fact]
-        public void The_parser_dialog_reports_an_unbalanced_tree()
+        public void The_parser_dialog_reports_an_unbalanced_or_empty_tree_and_keeps_it_open()
         {
             UiThread.Run(() =>
             {
-                DialogResult result;
-                string report;
-                Submit("((A,B),C;", out result, out report).Dispose();
-                Assert.Equal(DialogResult.Cancel, result);
-                Assert.StartsWith("There are 1 unmatched opening parentheses.", report);
-            });
-        }
-
-        [Fact]
-        public void The_parser_dialog_reports_an_empty_tree()
-        {
-            UiThread.Run(() =>
-            {
-                DialogResult result;
-                string report;
-                Submit("  ", out result, out report).Dispose();
-                Assert.Equal(DialogResult.Cancel, result);
-                Assert.Equal("Empty Tree!", report);
+                foreach (var tree in new Dictionary<string, string> { { "((A,B),C;", "There are 1 unmatched opening parentheses." }, { "  ", "Empty Tree!" } })
+                {
+                    DialogResult result;
+                    string report;
+                    Submit(tree.Key, out result, out report).Dispose();
+                    Assert.Equal(DialogResult.Cancel, result);
+                    Assert.StartsWith(tree.Value, report);
+                }
             });
         }
 
