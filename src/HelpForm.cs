@@ -918,7 +918,12 @@ THIS SOFTWARE IS PROVIDED BY THE COPYRIGHT HOLDERS AND CONTRIBUTORS ""AS IS"" AN
 					{
 						if(tabControl.TabPages[index].Text == tabName)
 						{
-							tabControl.SelectedTab = tabControl.TabPages[index];
+							// Chosen once the form is visible again: under Mono a tab chosen while
+							// the form is hidden leaves the old page showing in front of it.
+							TabPage page = tabControl.TabPages[index];
+							EventHandler select = null;
+							select = delegate { VisibleChanged -= select; tabControl.SelectedTab = page; };
+							VisibleChanged += select;
 							break;
 						}
 					}

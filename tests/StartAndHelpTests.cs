@@ -64,24 +64,36 @@ namespace DASACT.Tests
         }
 
         [Fact]
-        public void Question_mark_buttons_open_the_help_on_their_tab()
+        public void Question_mark_buttons_open_the_help_on_their_tab_after_the_about_page_closed_it()
         {
             UiThread.Run(() =>
             {
                 List<string> tabs = new List<string>();
+                List<bool> shown = new List<bool>();
                 using (ConsensusAdvisorForm advisor = new ConsensusAdvisorForm())
                 using (ConsensusGeneratorForm generator = new ConsensusGeneratorForm())
                 using (DialogDriver driver = new DialogDriver())
                 {
                     advisor.Show();
                     generator.Show();
+                    driver.Then<HelpForm>(h => DialogDriver.Click(h, "closeBtn"));
+                    DialogDriver.Click(advisor, "helpBtn");
                     foreach (var button in new[] { new { Form = (Form)advisor, Name = "axiomaticHelpBtn" }, new { Form = (Form)advisor, Name = "distanceHelpBtn" }, new { Form = (Form)generator, Name = "consensusHelpBtn" } })
                     {
-                        driver.Then<HelpForm>(h => { tabs.Add(DialogDriver.Find<TabControl>(h, "tabControl").SelectedTab.Text); DialogDriver.Click(h, "closeBtn"); });
+                        driver.Then<HelpForm>(h =>
+                        {
+                            TabControl tabControl = DialogDriver.Find<TabControl>(h, "tabControl");
+                            tabs.Add(tabControl.SelectedTab.Text);
+                            shown.Add(tabControl.SelectedTab.Visible && !tabControl.TabPages[0].Visible);
+                            // The About page holds the Close button: the test closes the help there.
+                            tabControl.SelectedIndex = 0;
+                            DialogDriver.Click(h, "closeBtn");
+                        });
                         DialogDriver.Click(button.Form, button.Name);
                     }
                 }
                 Assert.Equal(new[] { "Axiomatic Properties", "Distance Descriptions", "Consensus Functions" }, tabs);
+                Assert.Equal(new[] { true, true, true }, shown);
             });
         }
 
