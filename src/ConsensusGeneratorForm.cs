@@ -193,11 +193,11 @@ namespace DASACT
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 String error = NewickHandler.ProcessInputFile(dialog.FileName);
-                inputFilePath = dialog.FileName;
-                // An empty error string means the file parsed. The path is stored even when
-                // parsing fails, so a later Save writes to that file.
+                // An empty error string means the file parsed. Only then is the path stored, so a
+                // later Save writes to that file and never to one that failed to parse.
                 if (error == "")
                 {
+                    inputFilePath = dialog.FileName;
                     generateBtn.Enabled = true;
                     // Loading a file replaces all rows rather than appending to them.
                     inputTreesTable.Rows.Clear();

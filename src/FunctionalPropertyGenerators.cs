@@ -356,6 +356,10 @@ namespace DASACT
                     T[index_tree, index_cls] = inputTrees[index_tree].Tree[index_cls];
                 T[index_tree, index_cls] = -1;
                 D_T[index_tree, 0] = -1;
+                // A tree with no cluster has no maximal cluster to intersect, so the consensus is
+                // the star tree.
+                if (index_cls == 0)
+                    return adams_consensus_tree;
             }
             
             //Adams Consensus Algorithm
@@ -629,8 +633,9 @@ namespace DASACT
             return avg_cosensus_function_tree;
         }
         /// <summary>
-        /// Returns the candidate in allTrees with the smallest total symmetric difference to the
-        /// input trees. If ties occur, the first one wins, because the comparison is strict.
+        /// Returns the candidate, the star tree or one in allTrees, with the smallest total
+        /// symmetric difference to the input trees. If ties occur, the first one wins, because the
+        /// comparison is strict.
         /// </summary>
         public static long[] getMedianConsensusFunction(List<TREE> inputTrees, List<long[]> allTrees)
         {
@@ -650,7 +655,13 @@ namespace DASACT
             }
   
             int cost;
-            int opt_cost = int.MaxValue;
+            // The star tree, which allTrees leaves out, is the first candidate: its cost is the
+            // count of input clusters, and index -1 stands for it.
+            int opt_cost = 0;
+            for (int j = 0; j < INPUT_TREES; j++)
+            {
+                opt_cost += delta(new long[] { -1 }, inputTrees[j].Tree);
+            }
             int index_of_the_best_tree = -1;
             for (int i = 0; i < allTrees.Count; i++)
             {
@@ -667,8 +678,7 @@ namespace DASACT
                     index_of_the_best_tree = i;  
                 }
             }
-            // allTrees must not be empty. Otherwise the index stays -1.
-            return allTrees[index_of_the_best_tree];
+            return index_of_the_best_tree == -1 ? new long[] { -1 } : allTrees[index_of_the_best_tree];
         }
         /// <summary>
         /// Keeps each candidate cluster from _SubsetsOfS that occurs exactly in more trees than it
@@ -1386,7 +1396,7 @@ namespace DASACT
         }
         /// <summary>
         /// Same as getMedianConsensusFunction, but it scores each candidate by the input clusters
-        /// it lacks.
+        /// it lacks. The star tree lacks them all, so it is not a candidate here.
         /// </summary>
         public static long[] getAsymmetricMedianConsensusFunction(List<TREE> inputTrees, List<long[]> allTrees)
         {
@@ -1799,7 +1809,8 @@ namespace DASACT
                 for (int i = 0; i < numOfLocalConsensusTreeClusters_outerMostLoop; i++)
                 {
                     // Any two groups that share a taxon are merged into the earlier one, and the
-                    // later one is emptied. Each pair of groups is checked only once.
+                    // later one is emptied. After a merge the later groups are checked again, since
+                    // the earlier group has grown.
                     for (int j = i + 1; j < numOfLocalConsensusTreeClusters_outerMostLoop; j++)
                     {
                         found = false;
@@ -1833,6 +1844,7 @@ namespace DASACT
                                 }
                             }
                             S[j] = new List<long>();
+                            j = i;
                         }
                     }
                 }
@@ -1934,7 +1946,10 @@ namespace DASACT
                             {
                                 if (S[i].Contains(RTriplets[k][0]) && S[i].Contains(RTriplets[k][1]) && !S[i].Contains(RTriplets[k][2]))
                                 {
+                                    // k-- keeps the index on the triplet that the removal shifts
+                                    // into this place.
                                     RTriplets.RemoveAt(k);
+                                    k--;
                                     change = true;
                                 }
                             }
@@ -1949,6 +1964,20 @@ namespace DASACT
             int indexingDumne = 0;
             foreach (string temp in LCCT_String)
             {
+                // A nested cluster stands in brackets inside the cluster that holds it, as in
+                // "(BC)D", and each bracketed part is a cluster of its own. A cluster bracketed
+                // again on a later pass, as in "((BC))D", is taken once.
+                for (int open = temp.IndexOf('('); open != -1; open = temp.IndexOf('(', open + 1))
+                {
+                    int close = open + 1;
+                    for (int depth = 1; depth != 0; close++)
+                        depth += temp[close] == '(' ? 1 : temp[close] == ')' ? -1 : 0;
+                    if (Array.IndexOf(outputClusters, translate(temp.Substring(open, close - open)), 0, indexingDumne) == -1)
+                    {
+                        outputClusters[indexingDumne] = translate(temp.Substring(open, close - open));
+                        indexingDumne++;
+                    }
+                }
                 outputClusters[indexingDumne] = translate(temp);
                 indexingDumne++;
             }
@@ -2010,14 +2039,15 @@ namespace DASACT
         }
         /// <summary>
         /// String clusters here use capital letters, and 'A' is the highest digit. For example,
-        /// with MAX = 4, "AC" gives 1010.
+        /// with MAX = 4, "AC" gives 1010, and so does "(A)C", since brackets are passed over.
         /// </summary>
         private static long translate(string entry)
         {
             long tempLong = 0;
             foreach (char temp in entry)
             {
-                tempLong += pow(10, ItemsDictionary.MAX - (temp - 65) - 1);
+                if (temp != '(' && temp != ')')
+                    tempLong += pow(10, ItemsDictionary.MAX - (temp - 65) - 1);
             }
             return tempLong;
         }

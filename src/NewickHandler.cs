@@ -115,8 +115,7 @@ namespace DASACT
         }
 
         /// <summary>
-        /// Same pipeline as ProcessInputFile, but each tree is read from column 0 of a table row; a
-        /// cell with a null Value throws and lands in the catch.
+        /// Same pipeline as ProcessInputFile, but each tree is read from column 0 of a table row.
         /// </summary>
         public static string ProcessInputTreesTable(DataGridView inputTable)
         {
@@ -129,8 +128,8 @@ namespace DASACT
                 string inTree = null;
                 for (int i = 0; i < inputTable.Rows.Count; i++)
                 {
-                    // Value is read without a null check, so an empty cell throws here.
-                    inTree = inputTable[0, i].Value.ToString();
+                    // An empty cell, such as a table's new-entry row, reads as "" and is skipped.
+                    inTree = Convert.ToString(inputTable[0, i].Value);
                     if (inTree.Replace(" ", "").Length != 0)//This is added to avoid empty/all white space input in case of multi-input
                     {
                         string temp = "";

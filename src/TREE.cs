@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace DASACT
@@ -135,6 +136,9 @@ namespace DASACT
         public string ConvertBitVectorToNewick(long[] givenTree)
         {
             labeledTree = new List<string>();
+            // Clusters of an earlier parse or conversion are dropped, so no clusters given means
+            // a star tree.
+            tree[0] = -1;
             // givenTree must contain a -1 terminator, otherwise the loop runs past its end.
             for (int i = 0; givenTree[i] != -1; i++)
             {
@@ -412,6 +416,22 @@ namespace DASACT
             return source.Replace(adjacent, leftParentheses + segment + ")" + temp);
         }
 
+        /// <summary>
+        /// True when the '(' that the text starts with closes at its last character, so the text
+        /// is one clade.
+        /// </summary>
+        public static bool IsOneClade(string tree)
+        {
+            int depth = 0;
+            for (int i = 0; i < tree.Length - 1; i++)
+            {
+                depth += tree[i] == '(' ? 1 : tree[i] == ')' ? -1 : 0;
+                if (depth == 0)
+                    return false;
+            }
+            return true;
+        }
+
         public static bool TryFilterNewickTree(string tree, out string rawTree, out string errorMsg)
         {
             // Tries each cleanup step in turn and returns as soon as the text passes validation,
@@ -487,7 +507,7 @@ namespace DASACT
                         if (rawTree[j] == ')' || rawTree[j] == ',' || rawTree[j] == ';')
                             break;
                     }
-                    if (float.TryParse(rawTree.Substring(i + 1, j - (i + 1)), out x))
+                    if (float.TryParse(rawTree.Substring(i + 1, j - (i + 1)), NumberStyles.Float, CultureInfo.InvariantCulture, out x))
                     {
                         if (x < 0)
                         {
@@ -511,7 +531,7 @@ namespace DASACT
             int temp = tree.LastIndexOf(';');
             if (temp == -1 || temp != tree.Length - 1)
                 temp = tree.Length;
-            if (float.TryParse(tree.Substring(tree.LastIndexOf(':') + 1, temp - (tree.LastIndexOf(':') + 1)), out x))
+            if (float.TryParse(tree.Substring(tree.LastIndexOf(':') + 1, temp - (tree.LastIndexOf(':') + 1)), NumberStyles.Float, CultureInfo.InvariantCulture, out x))
                 CommaAndBracketCount++;
             if (tree.Count(ch => ch == ':') != 0 && CommaAndBracketCount != tree.Count(ch => ch == ':'))
             {
@@ -521,7 +541,8 @@ namespace DASACT
             if (isValidNewickTree(rawTree, out errorMsg))
                 return true;
             //At last we will remove the additional parentheses
-            while (rawTree.IndexOf("((") == 0 && rawTree.LastIndexOf("))") == rawTree.Length - 2)
+            // An outer pair is additional only when it holds one clade, not two sibling clades.
+            while (rawTree.IndexOf("((") == 0 && rawTree.LastIndexOf("))") == rawTree.Length - 2 && IsOneClade(rawTree.Substring(1, rawTree.Length - 2)))
             {
                 rawTree = rawTree.Substring(1, rawTree.Length - 2);
             }
@@ -685,6 +706,13 @@ namespace DASACT
                 }
             }
 
+            // Each name below is read up to the ')' or ',' after it, so the tree must end with the
+            // ')' that closes it.
+            if (tree[tree.Length - 1] != ')')
+            {
+                errorMsg += "A closing parenthesis is missing on position: " + (tree.Length + 1);
+                return false;
+            }
             // Takes each name that starts after '(' or ',' and looks for the same name later
             // bounded by '(' or ',' before and ')' or ',' after, so a longer name that contains it
             // is not reported.

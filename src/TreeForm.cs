@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -160,9 +161,8 @@ namespace DASACT
                                 break;
                             }
                         }
-                        // float.TryParse uses the current culture, so a decimal point written
-                        // differently in another locale can fail to parse here.
-                        if (float.TryParse(rawTree.Substring(i + 1, end - (i + 1)), out test))
+                        // Distances are read with a decimal point whatever the user's locale.
+                        if (float.TryParse(rawTree.Substring(i + 1, end - (i + 1)), NumberStyles.Float, CultureInfo.InvariantCulture, out test))
                         {
                             if (test < 0)
                             {
@@ -191,7 +191,7 @@ namespace DASACT
             {
                 endIndex = tree.Length;
             }
-            if (float.TryParse(tree.Substring(tree.LastIndexOf(':') + 1, endIndex - (tree.LastIndexOf(':') + 1)), out test))
+            if (float.TryParse(tree.Substring(tree.LastIndexOf(':') + 1, endIndex - (tree.LastIndexOf(':') + 1)), NumberStyles.Float, CultureInfo.InvariantCulture, out test))
             {
                 ++distanceChar;
             }
@@ -209,7 +209,8 @@ namespace DASACT
             while (true)
             {
                 //Fourth step, delete the root of unrooted newick tree. -> (-,-,-)
-                if (rawTree.IndexOf("((") == 0 && rawTree.LastIndexOf("))") == rawTree.Length - 2)
+                // Only an outer pair that holds one clade is deleted, not one around two siblings.
+                if (rawTree.IndexOf("((") == 0 && rawTree.LastIndexOf("))") == rawTree.Length - 2 && TREE.IsOneClade(rawTree.Substring(1, rawTree.Length - 2)))
                 {
                     rawTree = rawTree.Substring(1, rawTree.Length - 2);
                     continue;
@@ -317,6 +318,13 @@ namespace DASACT
                     errorMsg += "Invalid character on position: " + (i + 2) + ".   " + "Either a comma or a closing parentheses should be used on this position";
                     return false;
                 }
+            }
+            // Each leaf below is read up to the ')' or ',' after it, so the tree must end with the
+            // ')' that closes it.
+            if (tree[tree.Length - 1] != ')')
+            {
+                errorMsg += "A closing parenthesis is missing on position: " + (tree.Length + 1);
+                return false;
             }
             // A leaf is taken as the text after '(' or ',' up to the next ')' or ','. Later copies
             // of that text count as duplicates only when they are whole names, bounded by '(' or

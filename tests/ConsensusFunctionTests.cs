@@ -21,6 +21,8 @@ namespace DASACT.Tests
         // ab|c twice against ac|b once.
         private const string Triplets = "(((A,B),C),D);\n(((A,B),C),D);\n(((A,C),B),D);";
         private const string Identical = "((((A,B),C),D),E);\n((((A,B),C),D),E);";
+        // No cluster is in more than one tree.
+        private const string Disjoint = "((A,B),C,D);\n((A,C),B,D);\n((A,D),B,C);";
         // A alone moves between the trees.
         private const string OneMoved = "((A,(B,C)),(D,E));\n(((A,B),C),(D,E));\n(((A,B),C),(D,E));";
 
@@ -35,12 +37,15 @@ namespace DASACT.Tests
         [InlineData("Nelson-Page", Counted, "(((A,B),C),D,E)")]
         [InlineData("Nelson-Page", Identical, "((A,B),C,D,E)")]
         [InlineData("Adams", Crossed, "((A,B),C,D,E)")]
+        [InlineData("Adams", Uncontradicted, "(A,B,C,D)")]
         [InlineData("Durchshnitt", Crossed, "((A,B),C,D,E)")]
         [InlineData("Local", Triplets, "((A,B,C),D)")]
+        [InlineData("Local", Identical, "((((A,B),C),D),E)")]
         [InlineData("R*", Triplets, "(((A,B),C),D)")]
         [InlineData("Prune and Regraft", OneMoved, "((A,B,C),(D,E))")]
         [InlineData("Prune and Regraft", Identical, "((((A,B),C),D),E)")]
         [InlineData("Median", Counted, "(((A,B),C),D,E)")]
+        [InlineData("Median", Disjoint, "(A,B,C,D)")]
         [InlineData("Asymmetric Median", Counted, "(((A,B),C),(D,E))")]
         public void A_consensus_function_gives_the_tree_its_definition_implies(string function, string profile, string expected)
         {

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,12 +18,22 @@ namespace DASACT.Tests
             return path;
         }
 
-        [Fact]
-        public void Import_lists_plain_distance_and_labelled_trees_in_plain_Newick()
+        /// <summary>Runs the body with a locale whose decimal separator is a comma.</summary>
+        internal static void WithCommaDecimals(System.Action body)
         {
-            UiThread.Run(() =>
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            try { body(); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
+        [Fact]
+        public void Import_lists_plain_distance_and_labelled_trees_in_plain_Newick_and_a_failed_import_keeps_the_file_that_Save_writes()
+        {
+            UiThread.Run(() => WithCommaDecimals(() =>
             {
-                string path = WriteTrees("((A,B),(C,D));", "", "(((A:1,B:1):1,C:2):1,D:3);", "((A,C)x,(B,D)y)z;");
+                string path = WriteTrees("((A,B),(C,D));", "", "(((A:1,B:1):1,C:2):1,D:3);", "((A,C)x,(B,D)y)z;", "((A:0.5,B:0.5):1,(C:0.5,D:0.5):1);");
+                string malformed = WriteTrees("((A,B),C,D;");
                 List<string> rows = null;
                 string title = null;
                 using (ConsensusGeneratorForm generator = new ConsensusGeneratorForm())
@@ -33,13 +45,23 @@ namespace DASACT.Tests
                         DialogDriver.Click(g, "importInputTreesBtn");
                         rows = DialogDriver.Find<DataGridView>(g, "inputTreesTable").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToList();
                         title = DialogDriver.Find<GroupBox>(g, "inputTreesGroupBox").Text;
+
+                        // Save after a failed import still writes the file imported before.
+                        driver.Then(IsFileDialog, d => ChooseFile(d, malformed, "Open"))
+                            .Then("Parsing Failed", m => m.Close());
+                        DialogDriver.Click(g, "importInputTreesBtn");
+                        GeneratorTests.AddTrees(driver, g, new[] { "((A,B),C,D);" });
+                        driver.Then("Successfully Saved", m => m.Close());
+                        DialogDriver.Click(g, "saveTreeBtn");
                         DialogDriver.Click(g, "cancelBtn");
                     });
                     generator.ShowDialog(new List<string>(), new List<int>());
                 }
-                Assert.Equal(new[] { "((A,B),(C,D))", "(((A,B),C),D)", "((A,C),(B,D))" }, rows);
+                Assert.Equal(new[] { "((A,B),(C,D))", "(((A,B),C),D)", "((A,C),(B,D))", "((A,B),(C,D))" }, rows);
                 Assert.Equal("Input Trees", title);
-            });
+                Assert.Equal(new[] { "((A,B),C,D;" }, File.ReadAllLines(malformed));
+                Assert.Equal(rows.Concat(new[] { "((A,B),C,D)" }), File.ReadAllLines(path));
+            }));
         }
 
         [Fact]
@@ -50,6 +72,31 @@ namespace DASACT.Tests
             Assert.Contains("There are 1 unmatched opening parentheses.", error);
             Assert.Empty(NewickHandler.InputTrees);
             Assert.Equal(0, ItemsDictionary.MAX);
+
+            error = NewickHandler.ProcessInputFile(WriteTrees("((A,B),C);", "(A,B),C;"));
+            Assert.StartsWith("Tree #2 is not in correct Newick Format:\n > A closing parenthesis is missing on position: 8", error);
+            Assert.Empty(NewickHandler.InputTrees);
+        }
+
+        [Fact]
+        public void Reading_the_table_skips_an_empty_row_and_names_a_malformed_one_by_its_place()
+        {
+            UiThread.Run(() =>
+            {
+                using (DataGridView table = new DataGridView())
+                {
+                    // The table lets the user add rows, so its last row is the empty new-entry row.
+                    table.Columns.Add("Tree", "");
+                    table.Rows.Add("((A,B),C,D)");
+                    table.Rows.Add("((A,C),B,D)");
+                    Assert.Equal("", NewickHandler.ProcessInputTreesTable(table));
+                    Assert.Equal(2, NewickHandler.InputTrees.Count);
+
+                    table.Rows.Add("((A,B),C,D");
+                    Assert.StartsWith("Tree #3 is not in correct Newick Format", NewickHandler.ProcessInputTreesTable(table));
+                    Assert.Empty(NewickHandler.InputTrees);
+                }
+            });
         }
 
         /// <summary>Types a tree into the Newick parser dialog and submits it.</summary>
@@ -74,11 +121,11 @@ namespace DASACT.Tests
         [Fact]
         public void The_parser_dialog_strips_distances_and_inner_labels()
         {
-            UiThread.Run(() =>
+            UiThread.Run(() => WithCommaDecimals(() =>
             {
                 DialogResult result;
                 string report;
-                foreach (var tree in new Dictionary<string, string> { { "(A,(B,C));", "(A,(B,C))" }, { "(A:0.1,(B:0.2,C:0.3):0.4);", "(A,(B,C))" }, { "((A,B)x,C)y;", "((A,B),C)" } })
+                foreach (var tree in new Dictionary<string, string> { { "(A,(B,C));", "(A,(B,C))" }, { "(A:0.1,(B:0.2,C:0.3):0.4);", "(A,(B,C))" }, { "((A,B)x,C)y;", "((A,B),C)" }, { "((A:1,B:1):1,(C:1,D:1):1);", "((A,B),(C,D))" }, { "((A:1,B:1):1);", "(A,B)" } })
                 {
                     using (TreeForm form = Submit(tree.Key, out result, out report))
                     {
@@ -86,7 +133,7 @@ namespace DASACT.Tests
                         Assert.Equal(tree.Value, form.FilteredInputTree);
                     }
                 }
-            });
+            }));
         }
 
         [Fact]
@@ -94,7 +141,7 @@ namespace DASACT.Tests
         {
             UiThread.Run(() =>
             {
-                foreach (var tree in new Dictionary<string, string> { { "((A,B),C;", "There are 1 unmatched opening parentheses." }, { "  ", "Empty Tree!" } })
+                foreach (var tree in new Dictionary<string, string> { { "((A,B),C;", "There are 1 unmatched opening parentheses." }, { "  ", "Empty Tree!" }, { "(A,B),C;", "A closing parenthesis is missing on position: 8" } })
                 {
                     DialogResult result;
                     string report;
