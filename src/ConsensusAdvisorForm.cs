@@ -52,7 +52,7 @@ namespace DASACT
 				new TutorialForm().ShowDialog();
 				try
 				{
-					File.Create("isRanForTheFirstTime.dasact");
+					File.Create("isRanForTheFirstTime.dasact").Close();
 				}
 				catch { }
 			}
@@ -293,6 +293,7 @@ namespace DASACT
 			avgWeightForm = new AvgWeightForm(D1W, D2W, D3W, D4W, D5W);
 			avgWeightForm.VisibleChanged += new EventHandler(updateWeightsOrNot);
 			avgWeightForm.ShowDialog();
+			avgWeightForm.Dispose();
 
 		}
 

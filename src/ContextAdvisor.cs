@@ -9,7 +9,7 @@ namespace DASACT
 {
     class ContextAdvisor
     {
-        private static int numberOfExistingRowsInConcept = 1;
+        private int numberOfExistingRowsInConcept = 1;
         private int numberOfExistingRowsInContext;
         private const int numberOfAxiomaticProperties = 9;
         private const int numberOfFunctionalProperties = 17;
@@ -555,8 +555,8 @@ namespace DASACT
             childrenIndex = new int[numberOfParentsOrChildren][];
             for (int i = 0; i < numberOfParentsOrChildren; i++)
             {
-                // Each row can hold at most 999 links plus the -1 terminator. Extra links make the
-                // write throw, and the empty catch drops them silently.
+                // Each row starts with room for 999 links plus the -1 terminator, and is doubled
+                // when a link would fill it.
                 parentsIndex[i] = new int[1000];
                 childrenIndex[i] = new int[1000];
             }
@@ -600,6 +600,8 @@ namespace DASACT
                                                         }
                                                         if (flag)
                                                         {
+                                                            if (pCount + 1 == parentsIndex[i].Length)
+                                                                Array.Resize(ref parentsIndex[i], 2 * parentsIndex[i].Length);
                                                             try
                                                             {
                                                                 parentsIndex[i][pCount] = cI; parentsIndex[i][pCount + 1] = -1;
@@ -654,6 +656,8 @@ namespace DASACT
                                                         }
                                                         if (flag)
                                                         {
+                                                            if (cCount + 1 == childrenIndex[i].Length)
+                                                                Array.Resize(ref childrenIndex[i], 2 * childrenIndex[i].Length);
                                                             try
                                                             {
                                                                 childrenIndex[i][cCount] = cI;
@@ -789,8 +793,9 @@ namespace DASACT
             else
             {
                 // A common subset cannot be larger than ch2, so rows from ch2's size onward are
-                // skipped. The first hit is the smallest common subset, not the largest.
-                for (int i = 0; i < this.startingIndexOfSize[this.sizeOfConcept(ch2)]; ++i)
+                // skipped. The scan runs down from there, so the first hit is the largest common
+                // subset.
+                for (int i = this.startingIndexOfSize[this.sizeOfConcept(ch2)] - 1; i >= 0; --i)
                 {
                     if (this.isSubsetOf(this.Concepts[i], ch1) && this.isSubsetOf(this.Concepts[i], ch2))
                     {
@@ -1094,12 +1099,15 @@ namespace DASACT
         /// Bidirectional breadth-first search over the combined parent and child links. Column 0 of
         /// distances holds the hop count from the side that reached a row first; column 1 tags
         /// which side reached it, 1 for the first start and 2 for the second, with -1 meaning not
-        /// yet reached. The answer is the sum of both hop counts plus one for the joining link. It
-        /// returns -2 when either queue runs dry before the two sides meet.
+        /// yet reached. The answer is the least sum of both hop counts plus one for the joining
+        /// link. It returns -2 when either queue runs dry before the two sides meet.
         /// </summary>
         int getDistanceeUsingQueuedBFS(int[][] distances, int numberOfExistingRowsInConcept, int indexOfActiveNode1, int indexOfActiveNode2,
             int[][] childrenIndex, int[][] parentsIndex, char[][] Concepts, bool areEndsExcluded = false)
         {
+            // A row is no step away from itself.
+            if (indexOfActiveNode1 == indexOfActiveNode2)
+                return 0;
             Queue<int> BFS1 = new Queue<int>(); Queue<int> BFS2 = new Queue<int>();
             BFS1.Enqueue(indexOfActiveNode1);
             BFS2.Enqueue(indexOfActiveNode2);
@@ -1110,21 +1118,19 @@ namespace DASACT
             }
             //1 -> First Node which may contain the starting concept,2  -> Second Node which may contain the target Concept
             distances[indexOfActiveNode1][0] = 0; distances[indexOfActiveNode1][1] = 1; 
-            // When both starts are the same row, this tags it as side 2 and overwrites the side 1
-            // tag. Side 1 then only finds a meeting through a neighbour that side 2 has already
-            // reached.
             distances[indexOfActiveNode2][0] = 0; distances[indexOfActiveNode2][1] = 2;
             // The two sides take turns one row at a time. Each side's queue holds only rows it has
             // tagged itself, so checking for the other side's tag on a neighbour is enough to
-            // detect that they have met.
-            while (BFS1.Count != 0 && BFS2.Count != 0)
+            // detect that they have met. The sides may be at different depths then, so the search
+            // goes on until the next rows of both sides are too far to give a shorter path.
+            int shortest = int.MaxValue;
+            while (BFS1.Count != 0 && BFS2.Count != 0 && distances[BFS1.Peek()][0] + distances[BFS2.Peek()][0] < shortest)
             {
                 activeNode_FromBFS1 = BFS1.Dequeue();
                 for (int i = 0; childrenIndex[activeNode_FromBFS1][i] != -1; i++)
                 {
-                    // With ends excluded, side 1 never steps onto the last row, which holds the
-                    // largest set, nor onto row 0, which holds the smallest. Side 2 is not limited
-                    // in this way.
+                    // With ends excluded, neither side steps onto the last row, which holds the
+                    // largest set, nor onto row 0, which holds the smallest.
                     if (!areEndsExcluded || childrenIndex[activeNode_FromBFS1][i] != numberOfExistingRowsInConcept - 1)
                     {
                         
@@ -1137,8 +1143,8 @@ namespace DASACT
                         }
                         else if (distances[childrenIndex[activeNode_FromBFS1][i]][1] == 2)                    
                           
-                            return distances[childrenIndex[activeNode_FromBFS1][i]][0]
-                                    + distances[activeNode_FromBFS1][0] + 1; 
+                            shortest = Math.Min(shortest, distances[childrenIndex[activeNode_FromBFS1][i]][0]
+                                    + distances[activeNode_FromBFS1][0] + 1); 
                     }
                    
                 }
@@ -1154,8 +1160,8 @@ namespace DASACT
                             BFS1.Enqueue(parentsIndex[activeNode_FromBFS1][i]);
                         }
                         else if (distances[parentsIndex[activeNode_FromBFS1][i]][1] == 2)                        
-                            return distances[parentsIndex[activeNode_FromBFS1][i]][0]
-                                + distances[activeNode_FromBFS1][0] + 1; 
+                            shortest = Math.Min(shortest, distances[parentsIndex[activeNode_FromBFS1][i]][0]
+                                + distances[activeNode_FromBFS1][0] + 1); 
                     }
                              
                         
@@ -1163,7 +1169,8 @@ namespace DASACT
                 activeNode_FromBFS2 = BFS2.Dequeue();
                 for (int i = 0; childrenIndex[activeNode_FromBFS2][i] != -1; i++)
                 {
-
+                    if (areEndsExcluded && childrenIndex[activeNode_FromBFS2][i] == numberOfExistingRowsInConcept - 1)
+                        continue;
                     if (distances[childrenIndex[activeNode_FromBFS2][i]][0] == -1)
                     {
                         distances[childrenIndex[activeNode_FromBFS2][i]][0] =
@@ -1172,11 +1179,13 @@ namespace DASACT
                         BFS2.Enqueue(childrenIndex[activeNode_FromBFS2][i]);
                     }
                     else if (distances[childrenIndex[activeNode_FromBFS2][i]][1] == 1)                  
-                        return distances[childrenIndex[activeNode_FromBFS2][i]][0]
-                            + distances[activeNode_FromBFS2][0] + 1;                          
+                        shortest = Math.Min(shortest, distances[childrenIndex[activeNode_FromBFS2][i]][0]
+                            + distances[activeNode_FromBFS2][0] + 1);                          
                 }
                 for (int i = 0; parentsIndex[activeNode_FromBFS2][i] != -1; i++)
                 {
+                    if (areEndsExcluded && parentsIndex[activeNode_FromBFS2][i] == 0)
+                        continue;
                     if (distances[parentsIndex[activeNode_FromBFS2][i]][0] == -1)
                     {
                         distances[parentsIndex[activeNode_FromBFS2][i]][0] =
@@ -1185,13 +1194,13 @@ namespace DASACT
                         BFS2.Enqueue(parentsIndex[activeNode_FromBFS2][i]);
                     }
                     else if (distances[parentsIndex[activeNode_FromBFS2][i]][1] == 1)                     
-                        return distances[parentsIndex[activeNode_FromBFS2][i]][0]
-                            + distances[activeNode_FromBFS2][0] + 1;  
+                        shortest = Math.Min(shortest, distances[parentsIndex[activeNode_FromBFS2][i]][0]
+                            + distances[activeNode_FromBFS2][0] + 1);  
                 }
             }
             // The callers store -2 as is. An infDistance or supDistance built from a failed half
             // can therefore be negative or too small.
-            return -2;
+            return shortest == int.MaxValue ? -2 : shortest;
         }
     }
 }

@@ -62,38 +62,95 @@ namespace DASACT.Tests
                     Assert.Equal(rows.First(r => r.Value[5] == rows.Min(m => m.Value[5])).Key, BestAverage(advisor));
                     Assert.Equal(rows[0].Key, DialogDriver.Find<Label>(advisor, "firstFPOnTheTableLbl").Text);
 
+                    // Every property must be had: that is Strict's concept itself. Majority meets
+                    // it in {A,B} below and in the bottom above; Projection meets it only in the
+                    // empty set and the bottom, and a way round that avoids both ends runs through
+                    // {A,B}, Majority and {c,...,i}.
+                    DialogDriver.Click(advisor, "allYesBtn");
+                    rows = Table(advisor);
+                    Assert.Equal(new[] { 0, 0, 0, 0, 0, 0 }, rows.Single(r => r.Key == "Strict").Value);
+                    Assert.Equal(new[] { 2, 2, 2, 2, 16, 4 }, rows.Single(r => r.Key == "Majority").Value);
+                    Assert.Equal(new[] { 2, 4, 2, 4, 20, 6 }, rows.Single(r => r.Key == "Projection").Value);
+
                     DialogDriver.Click(advisor, "allXBtn");
                     Assert.Empty(Table(advisor));
                 }
             });
         }
 
+        /// <summary>
+        /// Runs the body in a working folder of its own, as a new user's: the first-start marker,
+        /// the given context (none if null), and no battery.txt yet.
+        /// </summary>
+        private static void InFolderWith(string context, System.Action body)
+        {
+            string folder = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(folder, "folder-" + System.Guid.NewGuid().ToString("N"))).FullName);
+            try
+            {
+                File.WriteAllText("isRanForTheFirstTime.dasact", "");
+                if (context != null)
+                    File.WriteAllText("All.txt", context);
+                body();
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(folder);
+            }
+        }
+
+        /// <summary>
+        /// Seven functions, where Pareto Optimality must be had: Greedy (O) is the nearest on
+        /// average, and Nelson-Page (P), which lacks the property, is as near by D1 and nearer by
+        /// D2: Greedy is 3, 5, 3, 3, 9 away and Nelson-Page 3, 4, 5, 3, 11.
+        /// </summary>
+        private const string SevenFunctions = "Strict:J A B C D e f g H I\nMajority:K A B C D E f g h i\nProjection:L A B C D e f g h i\nOligarchy:M A b c D E F g h i\nLoose:N A b c D E f g h i\nGreedy:O A b c d E f G h i\nNelson-Page:P a B C D e F G H I\n";
+
         [Fact]
         public void New_average_weights_recompute_the_averages_and_the_best_function_and_Cancel_keeps_them()
         {
-            UiThread.Run(() =>
+            // The advisor builds this folder's battery.txt with a second ContextAdvisor of the run.
+            UiThread.Run(() => InFolderWith(SevenFunctions, () =>
             {
                 using (ConsensusAdvisorForm advisor = new ConsensusAdvisorForm())
                 {
                     advisor.Show();
-                    // Pareto Optimality must be lacked: only Projection lacks it.
-                    Choose(advisor, 0, 1);
-                    Assert.Equal("Projection", BestAverage(advisor));
+                    Choose(advisor, 0, 0);
+                    Assert.Equal(new[] { 3, 5, 3, 3, 9, 4 }, Table(advisor).Single(r => r.Key == "Greedy").Value);
+                    Assert.Equal(new[] { 3, 4, 5, 3, 11, 5 }, Table(advisor).Single(r => r.Key == "Nelson-Page").Value);
+                    Assert.Equal("Greedy", BestAverage(advisor));
 
-                    using (new DialogDriver().Then<AvgWeightForm>(w => { DialogDriver.Find<NumericUpDown>(w, "D3WeightBox").Value = 10; DialogDriver.Click(w, "okBtn"); }))
+                    using (new DialogDriver().Then<AvgWeightForm>(w => { DialogDriver.Find<NumericUpDown>(w, "D1WeightBox").Value = 100; DialogDriver.Find<NumericUpDown>(w, "D2WeightBox").Value = 100; DialogDriver.Click(w, "okBtn"); }))
                         DialogDriver.Click(advisor, "avgBtn");
                     List<KeyValuePair<string, int[]>> rows = Table(advisor);
-                    Assert.All(rows, r => Assert.Equal((r.Value[0] + r.Value[1] + 10 * r.Value[2] + r.Value[3] + r.Value[4]) / 14, r.Value[5]));
-                    Assert.Equal("Majority", BestAverage(advisor));
+                    Assert.All(rows, r => Assert.Equal((100 * r.Value[0] + 100 * r.Value[1] + r.Value[2] + r.Value[3] + r.Value[4]) / 203, r.Value[5]));
+                    Assert.Equal("Nelson-Page", BestAverage(advisor));
 
-                    decimal shownD3 = 0;
-                    using (new DialogDriver().Then<AvgWeightForm>(w => { shownD3 = DialogDriver.Find<NumericUpDown>(w, "D3WeightBox").Value; DialogDriver.Find<NumericUpDown>(w, "D1WeightBox").Value = 100; DialogDriver.Click(w, "cancelBtn"); }))
+                    decimal shownD1 = 0;
+                    using (new DialogDriver().Then<AvgWeightForm>(w => { shownD1 = DialogDriver.Find<NumericUpDown>(w, "D1WeightBox").Value; DialogDriver.Find<NumericUpDown>(w, "D5WeightBox").Value = 100; DialogDriver.Click(w, "cancelBtn"); }))
                         DialogDriver.Click(advisor, "avgBtn");
-                    Assert.Equal(10, shownD3);
+                    Assert.Equal(100, shownD1);
                     Assert.Equal(rows.Select(r => r.Value[5]), Table(advisor).Select(r => r.Value[5]));
-                    Assert.Equal("Majority", BestAverage(advisor));
+                    Assert.Equal("Nelson-Page", BestAverage(advisor));
                 }
-            });
+            }));
+        }
+
+        [Fact]
+        public void A_missing_context_is_reported_once_and_the_advisor_still_opens()
+        {
+            UiThread.Run(() => InFolderWith(null, () =>
+            {
+                int reports = 0;
+                using (new DialogDriver().Then("File Not Found", m => { reports++; m.Close(); }))
+                using (ConsensusAdvisorForm advisor = new ConsensusAdvisorForm())
+                {
+                    advisor.Show();
+                    Assert.True(advisor.Visible);
+                }
+                Assert.Equal(1, reports);
+                Assert.False(File.Exists("battery.txt"));
+            }));
         }
     }
 }

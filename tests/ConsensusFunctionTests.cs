@@ -21,6 +21,8 @@ namespace DASACT.Tests
         // ab|c twice against ac|b once.
         private const string Triplets = "(((A,B),C),D);\n(((A,B),C),D);\n(((A,C),B),D);";
         private const string Identical = "((((A,B),C),D),E);\n((((A,B),C),D),E);";
+        // Both trees hold a nested clade and an unresolved one.
+        private const string Clades = "(((A,B),C),(D,E,F));\n(((A,B),C),(D,E,F));";
         // No cluster is in more than one tree.
         private const string Disjoint = "((A,B),C,D);\n((A,C),B,D);\n((A,D),B,C);";
         // A alone moves between the trees.
@@ -40,7 +42,7 @@ namespace DASACT.Tests
         [InlineData("Adams", Uncontradicted, "(A,B,C,D)")]
         [InlineData("Durchshnitt", Crossed, "((A,B),C,D,E)")]
         [InlineData("Local", Triplets, "((A,B,C),D)")]
-        [InlineData("Local", Identical, "((((A,B),C),D),E)")]
+        [InlineData("Local", Clades, "(((A,B),C),(D,E,F))")]
         [InlineData("R*", Triplets, "(((A,B),C),D)")]
         [InlineData("Prune and Regraft", OneMoved, "((A,B,C),(D,E))")]
         [InlineData("Prune and Regraft", Identical, "((((A,B),C),D),E)")]

@@ -16,7 +16,7 @@ namespace DASACT.Tests
     /// <summary>
     /// One working folder for the whole run, as the program has beside it: a small context of
     /// three functions, the first-start marker, and the battery.txt that the first advisor builds
-    /// from the context (ContextAdvisor can be built once a process).
+    /// from the context.
     /// </summary>
     public class WorkingFolder
     {
