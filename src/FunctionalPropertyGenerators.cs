@@ -1972,9 +1972,10 @@ namespace DASACT
                     int close = open + 1;
                     for (int depth = 1; depth != 0; close++)
                         depth += temp[close] == '(' ? 1 : temp[close] == ')' ? -1 : 0;
-                    if (Array.IndexOf(outputClusters, translate(temp.Substring(open, close - open)), 0, indexingDumne) == -1)
+                    long cluster = translate(temp.Substring(open, close - open));
+                    if (Array.IndexOf(outputClusters, cluster, 0, indexingDumne) == -1)
                     {
-                        outputClusters[indexingDumne] = translate(temp.Substring(open, close - open));
+                        outputClusters[indexingDumne] = cluster;
                         indexingDumne++;
                     }
                 }
