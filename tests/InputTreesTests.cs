@@ -19,7 +19,7 @@ namespace DASACT.Tests
         }
 
         /// <summary>Runs the body with a locale whose decimal separator is a comma.</summary>
-        internal static void WithCommaDecimals(System.Action body)
+        private static void WithCommaDecimals(System.Action body)
         {
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
