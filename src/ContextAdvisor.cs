@@ -25,11 +25,11 @@ namespace DASACT
         private int infDistance;
         private int supDistance;
         private int deltaDistance;
-        char[] A = new char[42];
-        char[] AuI = new char[42];
-        char[] AcI = new char[42];
-        char[] M = new char[42];
-        char[] OneToI = new char[42];
+        char[] A = new char[numberOfColumnsForContext];
+        char[] AuI = new char[numberOfColumnsForContext];
+        char[] AcI = new char[numberOfColumnsForContext];
+        char[] M = new char[numberOfColumnsForContext];
+        char[] OneToI = new char[numberOfColumnsForContext];
         char[][] Concepts = new char[numberOfRowsForContext][];
         public ContextAdvisor(out bool hasFailedToLoad)
         {
@@ -42,25 +42,25 @@ namespace DASACT
         }
         public void getDistancesForChoices(string choice1, string choice2)
         {
-            char[] ch1_tt = new char[numberOfColumnsForContext];
-            char[] ch2_tt = new char[numberOfColumnsForContext];
+            char[] choice1Set = new char[numberOfColumnsForContext];
+            char[] choice2Set = new char[numberOfColumnsForContext];
 
             for (int i = 0; i < numberOfColumnsForContext; i++)
             {
-                ch1_tt[i] = ' ';
-                ch2_tt[i] = ' ';
+                choice1Set[i] = ' ';
+                choice2Set[i] = ' ';
             }
             for (int i = 0; i < choice1.Length; i++)
             {
                 // Each letter is placed in the column for its offset from 'A'. Characters outside
                 // the range 'A' to 'i' throw an index out of range exception.
-                ch1_tt[choice1[i] - 'A'] = choice1[i];
+                choice1Set[choice1[i] - 'A'] = choice1[i];
             }
             for (int i = 0; i < choice2.Length; i++)
             {
-                ch2_tt[choice2[i] - 'A'] = choice2[i];
+                choice2Set[choice2[i] - 'A'] = choice2[i];
             }
-            findDistances(ch1_tt, ch2_tt);
+            findDistances(choice1Set, choice2Set);
         }
         void convertStringToSetOfProperties(string _string, ref char[] outputLine)
         {
@@ -140,7 +140,7 @@ namespace DASACT
             }
 
         }
-        void findIntersectionOfTowContextEntries(char[] c1, char[] c2, ref char[] _theIntersection)
+        void findIntersectionOfTwoContextEntries(char[] c1, char[] c2, ref char[] _theIntersection)
         {
             for (int i = 0; i < numberOfColumnsForContext; i++)
             {
@@ -437,7 +437,7 @@ namespace DASACT
             }
 
             char I = 'i', x = ' ';
-            bool flags = false;
+            bool isCanonical = false;
             int cnt = 0;
 
 
@@ -487,7 +487,7 @@ namespace DASACT
                     }
                     if (flag)
                     {
-                        findIntersectionOfTowContextEntries(AcI, lower_ontology[k], ref AcI);
+                        findIntersectionOfTwoContextEntries(AcI, lower_ontology[k], ref AcI);
                     }
                 }
                 //New Canonicalizing Phase
@@ -500,8 +500,8 @@ namespace DASACT
                         break;
                     }
                 }
-                flags = I == x;
-                if (flags)
+                isCanonical = I == x;
+                if (isCanonical)
                 {
                     ++cnt;
                     // After accepting a group, the walk restarts from the top with this group as
@@ -709,10 +709,10 @@ namespace DASACT
             char[] ch1 = new char[numberOfColumnsForContext];
             char[] ch2 = new char[numberOfColumnsForContext];
 
-            int IndexOfConcept1 = -1,
-                IndexOfConcept2 = -1,
-                IndexOfSupConceptOfConcepts1n2 = -1,
-                IndexOfSupConceptOfConcepts1n2ViaJoin = -1;
+            int IndexOfSupConcept = -1,
+                IndexOfInfConcept = -1,
+                IndexOfChoice1Concept = -1,
+                IndexOfChoice2Concept = -1;
 
             // Rows are sorted by ascending size, so the first superset found is the smallest row
             // that contains the choice. If no row contains the choice, ch1 keeps its default '\0'
@@ -726,7 +726,7 @@ namespace DASACT
                     {
                         ch1[j] = Concepts[i][j];
                     }
-                    IndexOfSupConceptOfConcepts1n2 = i;
+                    IndexOfChoice1Concept = i;
                     break;
                 }
             }
@@ -739,7 +739,7 @@ namespace DASACT
                     {
                         ch2[j] = Concepts[i][j];
                     }
-                    IndexOfSupConceptOfConcepts1n2ViaJoin = i;
+                    IndexOfChoice2Concept = i;
                     break;
                 }
             }
@@ -770,7 +770,7 @@ namespace DASACT
                     The_LUB[i] = ch2[i];
                 // When ch1 is a subset of ch2, the join is taken from the index recorded for the
                 // first choice's row before any swap.
-                IndexOfConcept2 = IndexOfSupConceptOfConcepts1n2;
+                IndexOfInfConcept = IndexOfChoice1Concept;
             }
             else
             {
@@ -781,14 +781,14 @@ namespace DASACT
                 {
                     if (this.isSubsetOf(ch1, this.Concepts[i]) && this.isSubsetOf(ch2, this.Concepts[i]))
                     {
-                        IndexOfConcept2 = i;
+                        IndexOfInfConcept = i;
                         break;
                     }
                 }
             }
             if (this.isSubsetOf(ch1, ch2))
             {
-                IndexOfConcept1 = IndexOfSupConceptOfConcepts1n2ViaJoin;
+                IndexOfSupConcept = IndexOfChoice2Concept;
             }
             else
             {
@@ -799,22 +799,22 @@ namespace DASACT
                 {
                     if (this.isSubsetOf(this.Concepts[i], ch1) && this.isSubsetOf(this.Concepts[i], ch2))
                     {
-                        IndexOfConcept1 = i;
+                        IndexOfSupConcept = i;
                         break;
                     }
                 }
             }
 
              int[][] distances = new int[numberOfExistingRowsInConcept][];
-             for (int oo = 0; oo < numberOfExistingRowsInConcept; oo++)
+             for (int i = 0; i < numberOfExistingRowsInConcept; i++)
              {
-              distances[oo] = new int[2];
+              distances[i] = new int[2];
              }
             anyPathDistance = 0;
              anyPathWithoutEndsDistance = 0;
             infDistance = 0;
             supDistance = 0;
-            char[] theIntersectionIndex = new char[numberOfColumnsForContext];
+            char[] theIntersection = new char[numberOfColumnsForContext];
             int startingIndex1 = -1;
             int startingIndex2 = -1;
             // These lookups need exact row matches. If the choice maps to no row, startingIndex
@@ -847,30 +847,30 @@ namespace DASACT
                 switch (options)
                 {
                     case 1:
-                        anyPathDistance = getDistanceeUsingQueuedBFS(distances, numberOfExistingRowsInConcept
+                        anyPathDistance = getDistanceUsingQueuedBFS(distances, numberOfExistingRowsInConcept
                                                   , startingIndex1, startingIndex2
                                                   , this.childrenIndex
                                                   , this.parentsIndex, Concepts, false);
                         break;
                     case 2:
-                        anyPathWithoutEndsDistance = getDistanceeUsingQueuedBFS(distances, numberOfExistingRowsInConcept
+                        anyPathWithoutEndsDistance = getDistanceUsingQueuedBFS(distances, numberOfExistingRowsInConcept
                                                   , startingIndex1, startingIndex2
                                                   , this.childrenIndex
                                                   , this.parentsIndex, Concepts, true);
                         break;
                     case 3:
                         // The inf measure is the path to the common superset plus the path back
-                        // down from it. If IndexOfConcept2 stayed -1, both halves run on an
+                        // down from it. If IndexOfInfConcept stayed -1, both halves run on an
                         // invalid index.
-                        infDistance = getDistanceeUsingQueuedBFS(distances, numberOfExistingRowsInConcept
-                                        , startingIndex1, IndexOfConcept2, this.childrenIndex, this.parentsIndex, Concepts, false)
-                                        + getDistanceeUsingQueuedBFS(distances, numberOfExistingRowsInConcept, IndexOfConcept2, startingIndex2,
+                        infDistance = getDistanceUsingQueuedBFS(distances, numberOfExistingRowsInConcept
+                                        , startingIndex1, IndexOfInfConcept, this.childrenIndex, this.parentsIndex, Concepts, false)
+                                        + getDistanceUsingQueuedBFS(distances, numberOfExistingRowsInConcept, IndexOfInfConcept, startingIndex2,
                                             this.childrenIndex, this.parentsIndex, Concepts, false);
                         break;
                     case 4:
-                        supDistance = getDistanceeUsingQueuedBFS(distances, numberOfExistingRowsInConcept
-                                                , startingIndex1, IndexOfConcept1, this.childrenIndex, this.parentsIndex, Concepts, false)
-                                        + getDistanceeUsingQueuedBFS(distances, numberOfExistingRowsInConcept, IndexOfConcept1, startingIndex2,
+                        supDistance = getDistanceUsingQueuedBFS(distances, numberOfExistingRowsInConcept
+                                                , startingIndex1, IndexOfSupConcept, this.childrenIndex, this.parentsIndex, Concepts, false)
+                                        + getDistanceUsingQueuedBFS(distances, numberOfExistingRowsInConcept, IndexOfSupConcept, startingIndex2,
                                             this.childrenIndex, this.parentsIndex, Concepts, false);
                         break;
                     default:
@@ -881,10 +881,10 @@ namespace DASACT
             }
             // deltaDistance is the size of the symmetric difference. For example, {A,B,C} and
             // {B,D} share {B}, so the result is (3-1)+(2-1)=3.
-            findIntersectionOfTowContextEntries(ch1, ch2, ref theIntersectionIndex);
+            findIntersectionOfTwoContextEntries(ch1, ch2, ref theIntersection);
 
-            deltaDistance = this.sizeOfConcept(ch1) - this.sizeOfConcept(theIntersectionIndex)
-                            + this.sizeOfConcept(ch2) - this.sizeOfConcept(theIntersectionIndex);
+            deltaDistance = this.sizeOfConcept(ch1) - this.sizeOfConcept(theIntersection)
+                            + this.sizeOfConcept(ch2) - this.sizeOfConcept(theIntersection);
 
         }
         /// <summary>
@@ -1102,7 +1102,7 @@ namespace DASACT
         /// yet reached. The answer is the least sum of both hop counts plus one for the joining
         /// link. It returns -2 when either queue runs dry before the two sides meet.
         /// </summary>
-        int getDistanceeUsingQueuedBFS(int[][] distances, int numberOfExistingRowsInConcept, int indexOfActiveNode1, int indexOfActiveNode2,
+        int getDistanceUsingQueuedBFS(int[][] distances, int numberOfExistingRowsInConcept, int indexOfActiveNode1, int indexOfActiveNode2,
             int[][] childrenIndex, int[][] parentsIndex, char[][] Concepts, bool areEndsExcluded = false)
         {
             // A row is no step away from itself.
