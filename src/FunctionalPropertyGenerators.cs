@@ -109,7 +109,7 @@ namespace DASACT
                         }
                         if (found)
                         {
-                            majority_consensus_tree[(int)index_last_cls_added_to_MCT_tree] = inputTrees[i].Tree[j];
+                            majority_consensus_tree[index_last_cls_added_to_MCT_tree] = inputTrees[i].Tree[j];
                             index_last_cls_added_to_MCT_tree++;
                         }
                     }
@@ -202,8 +202,8 @@ namespace DASACT
         { 
             // Sized 2^MAX, one slot for each possible taxon subset, so that every distinct cluster
             // fits. For example, MAX = 10 gives 1024 slots.
-            long[] cls = new long[(long)pow(2, ItemsDictionary.MAX)];
-            long[] frequency = new long[(long)pow(2, ItemsDictionary.MAX)];
+            long[] cls = new long[pow(2, ItemsDictionary.MAX)];
+            long[] frequency = new long[pow(2, ItemsDictionary.MAX)];
             int number_of_different_clusters = 0;
             bool found;
             // Builds a list of distinct clusters, each with the number of occurrences across all
@@ -778,24 +778,24 @@ namespace DASACT
                     }
                     clusters.Add(tempString);
 
-                    int q = a - 1;
+                    int position = a - 1;
                     // Finds the rightmost position that can still grow. Positions to its right are
                     // then reset to consecutive values.
-                    while (index[q] > ItemsDictionary.MAX - (a - q) - 1)
+                    while (index[position] > ItemsDictionary.MAX - (a - position) - 1)
                     {
-                        q--;
-                        if (q == -1)
+                        position--;
+                        if (position == -1)
                         {
                             break;
                         }
                     }
-                    if (q == -1)
+                    if (position == -1)
                     {
                         break;
                     }
 
-                    index[q]++;
-                    for (int k = q + 1; k < a; k++)
+                    index[position]++;
+                    for (int k = position + 1; k < a; k++)
                         index[k] = index[k - 1] + 1;
                 }
             }
@@ -818,7 +818,7 @@ namespace DASACT
             List<long> contained_in = new List<long>();
             List<long> candidate_contained_in = new List<long>();
             List<long> all_clusters_that_contain_them = new List<long>();
-            Int64 all_clusters_that_the_other_cluster_with_him = -1;
+            Int64 agreement_cluster = -1;
             Int64 cls;
             // Walks backward, so larger subsets are tried first and the first match is the largest
             // such cluster.
@@ -901,24 +901,24 @@ namespace DASACT
                     {
                         all_clusters_that_contain_them.Add((int)temp);
                     }
-                    all_clusters_that_the_other_cluster_with_him = plausibleClusters[i];
+                    agreement_cluster = plausibleClusters[i];
                     break;
                 }
             }
 
             // No candidate matched, so the result is the empty tree.
-            if (all_clusters_that_the_other_cluster_with_him == -1)
+            if (agreement_cluster == -1)
             {
                 long[] solution = new long[ItemsDictionary.MAX];
                 solution[0] = -1;
                 return solution;
             }
-            List<long> all_it_intersects_with = new List<long>();
+            List<long> pruned_taxa = new List<long>();
             for (int bite = 0; bite < ItemsDictionary.MAX; bite++)
             {
-                if ((all_clusters_that_the_other_cluster_with_him / pow(10, bite)) % 10 == 0)
+                if ((agreement_cluster / pow(10, bite)) % 10 == 0)
                 {
-                    all_it_intersects_with.Add(pow(10, bite));
+                    pruned_taxa.Add(pow(10, bite));
                 }
             }
 
@@ -935,24 +935,24 @@ namespace DASACT
                 }
             }
 
-            long tmpint = 0;
+            long candidateCluster = 0;
             int resultIndex = 0;
             List<long> result = new List<long>();
-            int indexingDumm = 0;
+            int regraftedCluster = 0;
 
-            //generate all combinations of "all_it_intersects_with" and then combine each with the contained clusters
+            //generate all combinations of "pruned_taxa" and then combine each with the contained clusters
             foreach (long temp in contained_in)
             {
                 int currentCluster = (int)temp;
 
-                indexingDumm = currentCluster;
+                regraftedCluster = currentCluster;
                 // Tries each pruned taxon, one outside the candidate, listed above.
-                foreach (long temp2 in all_it_intersects_with)
+                foreach (long temp2 in pruned_taxa)
                 {
                     int singleCluster = (int)temp2;
-                    tmpint = currentCluster + singleCluster;
+                    candidateCluster = currentCluster + singleCluster;
 
-                    //test if a tree contains the clustser of form "tmpint"
+                    //test if a tree contains the clustser of form "candidateCluster"
                     contains = false;
                     for (int i = 0; i < inputTrees.Count; i++)
                     {
@@ -961,7 +961,7 @@ namespace DASACT
                         {
                             // The extended part must show up, restricted to the candidate plus
                             // that taxon, as a cluster in every tree.
-                            if (tmpint == getIntersection(all_clusters_that_the_other_cluster_with_him + singleCluster, inputTrees[i].Tree[j]))
+                            if (candidateCluster == getIntersection(agreement_cluster + singleCluster, inputTrees[i].Tree[j]))
                             {
                                 contains = true;
                                 break;
@@ -972,10 +972,10 @@ namespace DASACT
                     }
                     if (contains)
                     {
-                        indexingDumm += singleCluster;
+                        regraftedCluster += singleCluster;
                     }
                 }
-                result.Add(indexingDumm);
+                result.Add(regraftedCluster);
             }
             foreach (int temp2 in result)
             {
@@ -1027,7 +1027,6 @@ namespace DASACT
             }
 
             int freq_index = 0;
-            int bite1;
             long[] frequency = new long[3];
             bool Yes;
             // Entries i, i+1 and i+2 are the three resolutions of one triple. After the removals
@@ -1042,17 +1041,16 @@ namespace DASACT
                     {
                         foreach (int entry in T.Tree)
                         {
-                            bite1 = entry;
                             // A tree supports a resolution when its first cluster, in stored
                             // order, that separates the pair from the third taxon holds the pair.
                             // A cluster holding the third taxon with only part of the pair ends
                             // the search for that tree without support.
-                            if (isSubsetOf(Rstar_families[i + j][0], bite1) && !isSubsetOf(Rstar_families[i + j][1], bite1))
+                            if (isSubsetOf(Rstar_families[i + j][0], entry) && !isSubsetOf(Rstar_families[i + j][1], entry))
                             {
                                 frequency[j]++;
                                 break;
                             }
-                            else if (isSubsetOf(Rstar_families[i + j][1], bite1) && !isSubsetOf(Rstar_families[i + j][0], bite1))
+                            else if (isSubsetOf(Rstar_families[i + j][1], entry) && !isSubsetOf(Rstar_families[i + j][0], entry))
                             {
                                 break;
                             }
@@ -1142,32 +1140,32 @@ namespace DASACT
                 combinations[x] = new List<string>();
             }
             Console.WriteLine("\n\n");
-            long ttt = 0;
-            long iii = 0;
+            long cluster = 0;
+            long remainder = 0;
 
             for (int j = 2; j < ItemsDictionary.MAX; j++)
             {
                 foreach (string entry in permutations[j])
                 {
-                    ttt = 0;
+                    cluster = 0;
                     foreach (char temp2 in entry)
                     {
                         // Same letter-to-digit mapping as elsewhere. For example, with MAX = 4,
                         // "ab" becomes 1100.
-                        ttt += pow(10, ItemsDictionary.MAX - (temp2 - 97 + 1));
+                        cluster += pow(10, ItemsDictionary.MAX - (temp2 - 97 + 1));
                     }
                     // A j-taxon set has each taxon in exactly j - 1 of its pairs. The sum of its
                     // pairs therefore equals (j - 1) × set only when every pair is a kept pair.
                     // For example, 3 taxa as 111: 110 + 101 + 011 = 222 = 2 × 111.
-                    iii = ttt * (j - 1);
+                    remainder = cluster * (j - 1);
                     foreach (List<long> temp2 in logically_compatible)
                     {
-                        if (isSubsetOf(temp2[0], ttt))
+                        if (isSubsetOf(temp2[0], cluster))
                         {
-                            iii -= temp2[0];
+                            remainder -= temp2[0];
                         }
                     }
-                    if (iii == 0)
+                    if (remainder == 0)
                     {
                         combinations[j].Add(entry);
                     }
@@ -1182,16 +1180,16 @@ namespace DASACT
             {
                 foreach (string entry in combinations[j])
                 {
-                    ttt = 0;
+                    cluster = 0;
                     foreach (char temp2 in entry)
                     {
-                        ttt += pow(10, ItemsDictionary.MAX - (temp2 - 97 + 1));
+                        cluster += pow(10, ItemsDictionary.MAX - (temp2 - 97 + 1));
                     }
                     tmpSubsets.Clear();
                     // Collects each taxon outside the cluster as a single-digit value.
                     for (int i = ItemsDictionary.MAX - 1; i >= 0; i--)
                     {
-                        if ((ttt / pow(10, i)) % 10 == 0)
+                        if ((cluster / pow(10, i)) % 10 == 0)
                         {
                             tmpSubsets.Add(pow(10, i));
                         }
@@ -1199,7 +1197,7 @@ namespace DASACT
                     bool found1 = true;
                     foreach (List<long> logically_compatiblepair in logically_compatible)
                     {
-                        if (isSubsetOf(logically_compatiblepair[0], ttt))
+                        if (isSubsetOf(logically_compatiblepair[0], cluster))
                         {
                             foreach (int temp2 in tmpSubsets)
                             {
@@ -1221,15 +1219,15 @@ namespace DASACT
                     {
                         for (int i = 0; i < numOfCompleteClusters; i++)
                         {
-                            if (!areCompatible(ttt, completeClusters[i]))
+                            if (!areCompatible(cluster, completeClusters[i]))
                             {
                                 // An incompatible pair only triggers a message box, and the
                                 // cluster is still added. The UI pop-up blocks until it is
                                 // dismissed.
-                                System.Windows.Forms.MessageBox.Show("Incompatible Cluster was found:\ntmpCluster = " + ttt + "\ncompleteClusters[i] = " + completeClusters[i]);
+                                System.Windows.Forms.MessageBox.Show("Incompatible Cluster was found:\ntmpCluster = " + cluster + "\ncompleteClusters[i] = " + completeClusters[i]);
                             }
                         }
-                        completeClusters[numOfCompleteClusters] = ttt;
+                        completeClusters[numOfCompleteClusters] = cluster;
                         numOfCompleteClusters++;
                     }
                 }
@@ -1301,21 +1299,21 @@ namespace DASACT
                     }
                     permutations[temp.Length].Add(temp);
 
-                    int Dumm = a - 1;
-                    while (index[Dumm] > ItemsDictionary.MAX - (a - Dumm) - 1)
+                    int position = a - 1;
+                    while (index[position] > ItemsDictionary.MAX - (a - position) - 1)
                     {
-                        Dumm--;
-                        if (Dumm == -1)
+                        position--;
+                        if (position == -1)
                         {
                             break;
                         }
                     }
-                    if (Dumm == -1)
+                    if (position == -1)
                     {
                         break;
                     }
-                    index[Dumm]++;
-                    for (int k = Dumm + 1; k < a; k++)
+                    index[position]++;
+                    for (int k = position + 1; k < a; k++)
                         index[k] = index[k - 1] + 1;
                 }
             }
@@ -1457,9 +1455,9 @@ namespace DASACT
                 x = a - b;
             else
                 x = b - a;
-            for (int Dumm = 0; Dumm < ItemsDictionary.MAX; Dumm++)
+            for (int digit = 0; digit < ItemsDictionary.MAX; digit++)
             {
-                if ((x / pow(10, Dumm)) % 10 != 0 && (x / pow(10, Dumm)) % 10 != 1)
+                if ((x / pow(10, digit)) % 10 != 0 && (x / pow(10, digit)) % 10 != 1)
                 {
                     return false;
                 }
@@ -1473,9 +1471,9 @@ namespace DASACT
         public static bool areExclusive(long a, long b)
         {
             long x = a + b;
-            for (int Dumm = 0; Dumm < ItemsDictionary.MAX; Dumm++)
+            for (int digit = 0; digit < ItemsDictionary.MAX; digit++)
             {
-                if ((x / pow(10, Dumm)) % 10 != 0 && (x / pow(10, Dumm)) % 10 != 1)
+                if ((x / pow(10, digit)) % 10 != 0 && (x / pow(10, digit)) % 10 != 1)
                 {
                     return false;
                 }
@@ -1746,11 +1744,11 @@ namespace DASACT
                 // groups to MAX.
                 change = false;
                 //Set all items in S to nothing.
-                for (int Dumm = 0; Dumm < MAX; Dumm++)
+                for (int group = 0; group < MAX; group++)
                 {
-                    S[Dumm] = new List<long>();
+                    S[group] = new List<long>();
                 }
-                List<long> List_LCCT_String;
+                List<long> currentGroup;
 
                 //Now we build the incompatible table (of tables) to get all the clusters that are incompatible with each other. In the end, each table in S holds one set of clusters that are incompatible with each other.
 
@@ -1767,20 +1765,20 @@ namespace DASACT
                     else
                     {
                         found = false;
-                        for (int Dumm = 0; Dumm < numOfLocalConsensusTreeClusters_outerMostLoop; Dumm++)
+                        for (int group = 0; group < numOfLocalConsensusTreeClusters_outerMostLoop; group++)
                         { 
-                            List_LCCT_String = S[Dumm];
+                            currentGroup = S[group];
                             // A pair that touches an existing group is merged into every group it
                             // touches, so one pair can join several groups.
-                            if (List_LCCT_String.Contains(resolvable[0]) || List_LCCT_String.Contains(resolvable[1]))
+                            if (currentGroup.Contains(resolvable[0]) || currentGroup.Contains(resolvable[1]))
                             {
-                                if (!List_LCCT_String.Contains(resolvable[0]))
+                                if (!currentGroup.Contains(resolvable[0]))
                                 {
-                                    List_LCCT_String.Add(resolvable[0]);
+                                    currentGroup.Add(resolvable[0]);
                                 }
-                                if (!List_LCCT_String.Contains(resolvable[1]))
+                                if (!currentGroup.Contains(resolvable[1]))
                                 {
-                                    List_LCCT_String.Add(resolvable[1]);
+                                    currentGroup.Add(resolvable[1]);
                                 }
                                 found =  true;
                             }
@@ -1961,7 +1959,7 @@ namespace DASACT
             // Translates each string cluster back to digit form. The result ends with -1, so there
             // is room for at most MAX - 1 clusters.
             long[] outputClusters = new long[ItemsDictionary.MAX];
-            int indexingDumne = 0;
+            int numberOfOutputClusters = 0;
             foreach (string temp in LCCT_String)
             {
                 // A nested cluster stands in brackets inside the cluster that holds it, as in
@@ -1973,16 +1971,16 @@ namespace DASACT
                     for (int depth = 1; depth != 0; close++)
                         depth += temp[close] == '(' ? 1 : temp[close] == ')' ? -1 : 0;
                     long cluster = translate(temp.Substring(open, close - open));
-                    if (Array.IndexOf(outputClusters, cluster, 0, indexingDumne) == -1)
+                    if (Array.IndexOf(outputClusters, cluster, 0, numberOfOutputClusters) == -1)
                     {
-                        outputClusters[indexingDumne] = cluster;
-                        indexingDumne++;
+                        outputClusters[numberOfOutputClusters] = cluster;
+                        numberOfOutputClusters++;
                     }
                 }
-                outputClusters[indexingDumne] = translate(temp);
-                indexingDumne++;
+                outputClusters[numberOfOutputClusters] = translate(temp);
+                numberOfOutputClusters++;
             }
-            outputClusters[indexingDumne] = -1;
+            outputClusters[numberOfOutputClusters] = -1;
             return outputClusters;
         }
 
@@ -2025,18 +2023,16 @@ namespace DASACT
         /// </summary>
         private static char translate(int n)
         {
-            int Dumm = 0;
+            int digit = 0;
             if (n != 0)
             {
                 while (n != 1)
                 {
                     n = n / 10;
-                    Dumm = Dumm + 1;
+                    digit = digit + 1;
                 }
             }
-            int Dumm2 = MAX - Dumm - 1;
-            char Dumm3 = (char)(97 + Dumm2);
-            return Dumm3;
+            return (char)(97 + MAX - digit - 1);
         }
         /// <summary>
         /// String clusters here use capital letters, and 'A' is the highest digit. For example,
