@@ -299,9 +299,9 @@ namespace DASACT
         {
             long ReturnValue = 0;
             //entry[] contains the alphabets so convert the entry (likely "abc") to the decimal
-            for (int i = 0; entry[i] != (char)0; i++)
+            for (int i = 0; entry[i] != '\0'; i++)
             {
-                ReturnValue += FunctionalPropertyGenerators.pow(10, (ItemsDictionary.MAX - ((int) entry[i] - (int) 'a') - 1));
+                ReturnValue += FunctionalPropertyGenerators.pow(10, (ItemsDictionary.MAX - (entry[i] - 'a') - 1));
             }
             return ReturnValue;
         }
@@ -349,9 +349,9 @@ namespace DASACT
                     int i;
                     for (i = 0; i < s; i++)
                     {
-                        entry[i] = (char)((int)'a' + c[i]);
+                        entry[i] = (char)('a' + c[i]);
                     }
-                    entry[s] = (char)0;
+                    entry[s] = '\0';
                     groupsWith[s - 1][tmax] = translate(entry);
                     tmax++;
                     // This finds the rightmost index that can still grow; if none can, c[0] is

@@ -46,8 +46,8 @@ namespace DASACT
             Stack<string> stack = new Stack<string>();
             string textAfterPop = "";
             labeledTree = new List<string>();
-            bool BitVecInIteration = false;
-            string bitVec = "";
+            bool isReadingName = false;
+            string taxonName = "";
             int currentCanonicalHeight = 0, canoHeightIndex = 0;
             maxCanonicalHeight = currentCanonicalHeight;
             // Fixed at 30 entries, one per closing parenthesis; input with more than 30 closing
@@ -58,23 +58,23 @@ namespace DASACT
                 switch (c)
                 {
                     case '(':
-                        if (BitVecInIteration)
+                        if (isReadingName)
                         {
                             // A taxon name ends at the next bracket or comma; it is pushed as its
                             // single-character code, never as the full name.
-                            stack.Push(ItemsDictionary.AddElement(bitVec).ToString());
-                            bitVec = "";
-                            BitVecInIteration = false;
+                            stack.Push(ItemsDictionary.AddElement(taxonName).ToString());
+                            taxonName = "";
+                            isReadingName = false;
                         }
                         currentCanonicalHeight++;
                         stack.Push("(");
                         break;
                     case ')':
-                        if (BitVecInIteration)
+                        if (isReadingName)
                         {
-                            stack.Push(ItemsDictionary.AddElement(bitVec).ToString());
-                            bitVec = "";
-                            BitVecInIteration = false;
+                            stack.Push(ItemsDictionary.AddElement(taxonName).ToString());
+                            taxonName = "";
+                            isReadingName = false;
                         }
                         // Records the depth of the cluster being closed, counted from 0 for the
                         // outermost pair.
@@ -99,25 +99,25 @@ namespace DASACT
                         break;
                     case ',':
                         // A comma right after ')' has no pending name to flush.
-                        if (!BitVecInIteration) break;
-                        stack.Push(ItemsDictionary.AddElement(bitVec).ToString());
-                        bitVec = "";
-                        BitVecInIteration = false;
+                        if (!isReadingName) break;
+                        stack.Push(ItemsDictionary.AddElement(taxonName).ToString());
+                        taxonName = "";
+                        isReadingName = false;
                         break;
                     default:
-                        if (!BitVecInIteration)
+                        if (!isReadingName)
                         {
                             // Leading spaces before a name are skipped; spaces inside a name are
                             // kept.
                             if (c != ' ')
                             {
-                                BitVecInIteration = true;
-                                bitVec += c;
+                                isReadingName = true;
+                                taxonName += c;
                             }
                         }
                         else
                         {
-                            bitVec += c;
+                            taxonName += c;
                         }
                         break;
 
@@ -270,9 +270,9 @@ namespace DASACT
                 {
                     if (cluster[i] != ')' && cluster[i] != ',' && cluster[i] != '(')
                     {
-                        char lala = cluster[i];
+                        char code = cluster[i];
                         cluster = cluster.Remove(i, 1);
-                        cluster = cluster.Insert(i, ItemsDictionary.getLabelOf(lala.ToString()));
+                        cluster = cluster.Insert(i, ItemsDictionary.getLabelOf(code.ToString()));
                     }
                 }
 
@@ -387,7 +387,6 @@ namespace DASACT
         }
         public static string Replace(string source, string segment)
         {
-            string temp = source;
             string adjacent = "";
             // Moves back from the first occurrence of the segment's first code to the start of the
             // bracket-free run holding it.
@@ -409,11 +408,10 @@ namespace DASACT
                     break;
                 adjacent += source[i];
             }
-            temp = adjacent;
+            string temp = adjacent;
             foreach (char ch in segment)
                 temp = temp.Remove(temp.IndexOf(ch), 1);
-            string leftParentheses = "(";
-            return source.Replace(adjacent, leftParentheses + segment + ")" + temp);
+            return source.Replace(adjacent, "(" + segment + ")" + temp);
         }
 
         /// <summary>
@@ -564,8 +562,8 @@ namespace DASACT
         /// </summary>
         public static void FetchItemsForDictionary(string rawTree)
         {
-            bool BitVecInIteration = false;
-            string bitVec = "";
+            bool isReadingName = false;
+            string taxonName = "";
             string textAfterPop = "";
             Stack<string> stack = new Stack<string>();
             foreach (char c in rawTree)
@@ -573,20 +571,20 @@ namespace DASACT
                 switch (c)
                 {
                     case '(':
-                        if (BitVecInIteration)
+                        if (isReadingName)
                         {
-                            stack.Push(ItemsDictionary.AddElement(bitVec).ToString());
-                            bitVec = "";
-                            BitVecInIteration = false;
+                            stack.Push(ItemsDictionary.AddElement(taxonName).ToString());
+                            taxonName = "";
+                            isReadingName = false;
                         }
                         stack.Push("(");
                         break;
                     case ')':
-                        if (BitVecInIteration)
+                        if (isReadingName)
                         {
-                            stack.Push(ItemsDictionary.AddElement(bitVec).ToString());
-                            bitVec = "";
-                            BitVecInIteration = false;
+                            stack.Push(ItemsDictionary.AddElement(taxonName).ToString());
+                            taxonName = "";
+                            isReadingName = false;
                         }
                         textAfterPop = "";
                         while (stack.Peek() != "(")
@@ -598,23 +596,23 @@ namespace DASACT
                         stack.Push(textAfterPop);
                         break;
                     case ',':
-                        if (!BitVecInIteration) break;
-                        stack.Push(ItemsDictionary.AddElement(bitVec).ToString());
-                        bitVec = "";
-                        BitVecInIteration = false;
+                        if (!isReadingName) break;
+                        stack.Push(ItemsDictionary.AddElement(taxonName).ToString());
+                        taxonName = "";
+                        isReadingName = false;
                         break;
                     default:
-                        if (!BitVecInIteration)
+                        if (!isReadingName)
                         {
                             if (c != ' ')
                             {
-                                BitVecInIteration = true;
-                                bitVec += c;
+                                isReadingName = true;
+                                taxonName += c;
                             }
                         }
                         else
                         {
-                            bitVec += c;
+                            taxonName += c;
                         }
                         break;
 
@@ -641,14 +639,14 @@ namespace DASACT
                 return false;
             }
             int openOrClose = 0;
-            bool foundOpenOrOpen = false;
+            bool foundOpenParenthesis = false;
             for (int i = 0; i < tree.Length; i++)
                 if (tree[i] == '(')
                 {
-                    foundOpenOrOpen = true;
+                    foundOpenParenthesis = true;
                     break;
                 }
-            if (!foundOpenOrOpen)
+            if (!foundOpenParenthesis)
             {
                 errorMsg += "It is missing openning parentheses.";
                 return false;
