@@ -97,12 +97,12 @@ namespace DASACT
 			for (int i = 0; i < numberOfAxiomaticProperties; ++i)
 			{
 				GBs[i] = new GroupBox();
-				GBs[i].Size = new Size((int)((double)axiomaticPropertiesGroupBox.Size.Width * 0.9), (int)((double)axiomaticPropertiesGroupBox.Size.Height * 0.9 * (1.0 / (double)numberOfAxiomaticProperties)));
+				GBs[i].Size = new Size((int)(axiomaticPropertiesGroupBox.Size.Width * 0.9), (int)(axiomaticPropertiesGroupBox.Size.Height * 0.9 * (1.0 / numberOfAxiomaticProperties)));
 				// Rows split 90% of the box height into nine equal bands. The 0.75 offset keeps
 				// the first row below the caption and the buttons at the top.
-				GBs[i].Location = new Point((int)((double)axiomaticPropertiesGroupBox.Size.Width * 0.05), (int)((double)axiomaticPropertiesGroupBox.Size.Height * 0.9 * (((double)i + 0.75) / (double)numberOfAxiomaticProperties)));
+				GBs[i].Location = new Point((int)(axiomaticPropertiesGroupBox.Size.Width * 0.05), (int)(axiomaticPropertiesGroupBox.Size.Height * 0.9 * ((i + 0.75) / numberOfAxiomaticProperties)));
 
-				Ls[i].Location = new Point((int)((double)GBs[i].Width * 0.05), GBs[i].Height / 2 - Ls[i].Size.Height / 3);
+				Ls[i].Location = new Point((int)(GBs[i].Width * 0.05), GBs[i].Height / 2 - Ls[i].Size.Height / 3);
 				GBs[i].Controls.Add(Ls[i]);
 				toolTip1.SetToolTip(Ls[i], (string)Ls[i].Tag);
 
@@ -110,7 +110,7 @@ namespace DASACT
 				{
 					APRadioBtns[i, j] = new RadioButton();
 					APRadioBtns[i, j].Size = new Size(15, 15);
-					APRadioBtns[i, j].Location = new Point((int)((double)GBs[i].Width * ((3.4 + (double)j) / 6.0)), GBs[i].Height / 2 - APRadioBtns[i, j].Size.Height / 3);
+					APRadioBtns[i, j].Location = new Point((int)(GBs[i].Width * ((3.4 + j) / 6.0)), GBs[i].Height / 2 - APRadioBtns[i, j].Size.Height / 3);
 					// Every property starts as X. This happens before the handler is attached, so
 					// building the rows does not trigger a lookup.
 					if (j == 2)

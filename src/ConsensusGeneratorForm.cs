@@ -154,7 +154,7 @@ namespace DASACT
                 // Rows are spread evenly down 95% of the group box, starting 4% from the top. With
                 // a height of 536 and 17 functions, row 0 sits at y = 21 and row 1 at about y =
                 // 51.
-                ConsensusFunctionsCheckBoxes[i] = new CheckBox() { Text = consensusFunctionsOrder[i], Location = new Point((int)(0.05 * consensusFunctionsGroupBox.Width) + 100, (int)((0.04 * consensusFunctionsGroupBox.Height) + ((float)i / (float)ConsensusFunctionsCheckBoxes.Length * consensusFunctionsGroupBox.Height * 0.95))), Size = new Size(300, 30), BackColor = Color.Transparent };
+                ConsensusFunctionsCheckBoxes[i] = new CheckBox() { Text = consensusFunctionsOrder[i], Location = new Point((int)(0.05 * consensusFunctionsGroupBox.Width) + 100, (int)((0.04 * consensusFunctionsGroupBox.Height) + ((float)i / ConsensusFunctionsCheckBoxes.Length * consensusFunctionsGroupBox.Height * 0.95))), Size = new Size(300, 30), BackColor = Color.Transparent };
                 // A name with no matching description gets an empty tooltip.
                 toolTip1.SetToolTip(ConsensusFunctionsCheckBoxes[i], getDescriptionForConsensusFunction(consensusFunctionsOrder[i]));
                 consensusFunctionsGroupBox.Controls.Add(ConsensusFunctionsCheckBoxes[i]);
@@ -182,7 +182,7 @@ namespace DASACT
                 // and max 10, a distance of 2 shows 10 (full) and a distance of 10 shows 2
                 // (empty). When every distance is equal, Minimum, Maximum and Value are all the
                 // same number.
-                ConsensusFunctionsProgressBars[i] = new ProgressBar() { Location = new Point((int)(0.04 * consensusFunctionsGroupBox.Width), (int)((0.04 * consensusFunctionsGroupBox.Height) + ((float)i / (float)ConsensusFunctionsCheckBoxes.Length * consensusFunctionsGroupBox.Height * 0.95)) + 5), Minimum = minVal, Maximum = maxVal, Value = maxVal - distanceValues[i] + minVal, Size = new Size(100, 20) };
+                ConsensusFunctionsProgressBars[i] = new ProgressBar() { Location = new Point((int)(0.04 * consensusFunctionsGroupBox.Width), (int)((0.04 * consensusFunctionsGroupBox.Height) + ((float)i / ConsensusFunctionsCheckBoxes.Length * consensusFunctionsGroupBox.Height * 0.95)) + 5), Minimum = minVal, Maximum = maxVal, Value = maxVal - distanceValues[i] + minVal, Size = new Size(100, 20) };
                 consensusFunctionsGroupBox.Controls.Add(ConsensusFunctionsProgressBars[i]);
             }
         }

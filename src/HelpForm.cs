@@ -222,7 +222,7 @@ THIS SOFTWARE IS PROVIDED BY THE COPYRIGHT HOLDERS AND CONTRIBUTORS ""AS IS"" AN
                 distanceRadioBtn[index] = new RadioButton()
                 {
                     Text = distancesEntries[index][0],
-                    Location = new Point((int)(distancesGroupBox.Width * 0.1), (int)(distancesGroupBox.Width * 0.1 + (distancesGroupBox.Height * ((float)index / (float)distancesEntries.Count)) * 0.9)),
+                    Location = new Point((int)(distancesGroupBox.Width * 0.1), (int)(distancesGroupBox.Width * 0.1 + (distancesGroupBox.Height * ((float)index / distancesEntries.Count)) * 0.9)),
                     Size = new Size((int)(distancesGroupBox.Width * 0.9), 30),
                     Tag = distancesEntries[index][1],
                 };
@@ -328,7 +328,7 @@ THIS SOFTWARE IS PROVIDED BY THE COPYRIGHT HOLDERS AND CONTRIBUTORS ""AS IS"" AN
                 newickRadioBtn[index] = new RadioButton()
                 {
                     Text = newickEntries[index][0],
-                    Location = new Point((int)(newickGroupBox.Width * 0.1), (int)(newickGroupBox.Width * 0.1 + (((float)index / (float)newickEntries.Count) * newickGroupBox.Height) * 0.9)),
+                    Location = new Point((int)(newickGroupBox.Width * 0.1), (int)(newickGroupBox.Width * 0.1 + (((float)index / newickEntries.Count) * newickGroupBox.Height) * 0.9)),
                     Size = new Size((int)(newickGroupBox.Width * 0.9), 30),
                     Tag = newickEntries[index][1],
                 };
@@ -454,7 +454,7 @@ THIS SOFTWARE IS PROVIDED BY THE COPYRIGHT HOLDERS AND CONTRIBUTORS ""AS IS"" AN
                 axiomaticPropertyRadioBtn[index] = new RadioButton()
                 {
                     Text = axiomaticPropertyEntries[index][0],
-                    Location = new Point((int)(axiomaticPropertyGroupBox.Width * 0.1), (int)(axiomaticPropertyGroupBox.Width * 0.1 + (((float)index / (float)axiomaticPropertyEntries.Count) * axiomaticPropertyGroupBox.Height) * 0.9)),
+                    Location = new Point((int)(axiomaticPropertyGroupBox.Width * 0.1), (int)(axiomaticPropertyGroupBox.Width * 0.1 + (((float)index / axiomaticPropertyEntries.Count) * axiomaticPropertyGroupBox.Height) * 0.9)),
                     Size = new Size((int)(axiomaticPropertyGroupBox.Width * 0.9), 30),
                     Tag = axiomaticPropertyEntries[index][1],
                 };
@@ -598,7 +598,7 @@ THIS SOFTWARE IS PROVIDED BY THE COPYRIGHT HOLDERS AND CONTRIBUTORS ""AS IS"" AN
                 consensusFunctionRadioBtn[index] = new RadioButton()
                 {
                     Text = consensusFunctionEntries[index][0],
-                    Location = new Point((int)(consensusFunctionGroupBox.Width * 0.1), (int)(consensusFunctionGroupBox.Width * 0.1 + (((float)index / (float)consensusFunctionEntries.Count) * consensusFunctionGroupBox.Height) * 0.9)),
+                    Location = new Point((int)(consensusFunctionGroupBox.Width * 0.1), (int)(consensusFunctionGroupBox.Width * 0.1 + (((float)index / consensusFunctionEntries.Count) * consensusFunctionGroupBox.Height) * 0.9)),
                     Size = new Size((int)(consensusFunctionGroupBox.Width * 0.9), 30),
                     Tag = consensusFunctionEntries[index][1],
                 };
@@ -713,7 +713,7 @@ THIS SOFTWARE IS PROVIDED BY THE COPYRIGHT HOLDERS AND CONTRIBUTORS ""AS IS"" AN
                 FCARadioBtn[index] = new RadioButton()
                 {
                     Text = FCAEntries[index][0],
-                    Location = new Point((int)(FCAGroupBox.Width * 0.1), (int)(FCAGroupBox.Width * 0.1 + (((float)index / (float)FCAEntries.Count) * FCAGroupBox.Height) * 0.44)),
+                    Location = new Point((int)(FCAGroupBox.Width * 0.1), (int)(FCAGroupBox.Width * 0.1 + (((float)index / FCAEntries.Count) * FCAGroupBox.Height) * 0.44)),
                     Size = new Size((int)(FCAGroupBox.Width * 0.9), 30),
                     Tag = FCAEntries[index][1],
                 };
@@ -727,7 +727,7 @@ THIS SOFTWARE IS PROVIDED BY THE COPYRIGHT HOLDERS AND CONTRIBUTORS ""AS IS"" AN
                 preProcessingRadioBtn[index] = new RadioButton()
                 {
                     Text = preProcessingEntries[index][0],
-                    Location = new Point((int)(FCAGroupBox.Width * 0.1), (int)(FCAGroupBox.Width * 0.1 + (((float)index / (float)preProcessingEntries.Count) * FCAGroupBox.Height) * 0.44 + preProcessingLbl.Location.Y + preProcessingLbl.Height)),
+                    Location = new Point((int)(FCAGroupBox.Width * 0.1), (int)(FCAGroupBox.Width * 0.1 + (((float)index / preProcessingEntries.Count) * FCAGroupBox.Height) * 0.44 + preProcessingLbl.Location.Y + preProcessingLbl.Height)),
                     Size = new Size((int)(FCAGroupBox.Width * 0.9), 30),
                     Tag = preProcessingEntries[index][1],
                 };
@@ -854,7 +854,7 @@ THIS SOFTWARE IS PROVIDED BY THE COPYRIGHT HOLDERS AND CONTRIBUTORS ""AS IS"" AN
 				terminologyRadioBtn[index] = new RadioButton()
 				{
 					Text = terminologyEntries[index][0],
-					Location = new Point((int)(terminologyGroupBox.Width * 0.1), (int)(terminologyGroupBox.Width * 0.1 + (terminologyGroupBox.Height * ((float)index / (float)terminologyEntries.Count)) * 0.9)),
+					Location = new Point((int)(terminologyGroupBox.Width * 0.1), (int)(terminologyGroupBox.Width * 0.1 + (terminologyGroupBox.Height * ((float)index / terminologyEntries.Count)) * 0.9)),
 					Size = new Size((int)(terminologyGroupBox.Width * 0.9), 30),
 					Tag = terminologyEntries[index][1],
 				};
