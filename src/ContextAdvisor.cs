@@ -360,16 +360,16 @@ namespace DASACT
             string line;
             char[] TempContext = new char[numberOfColumnsForContext];
             bool flag;
-            char[][] lower_ontology = new char[numberOfRowsForContext][];
+            char[][] contextRows = new char[numberOfRowsForContext][];
             for (int i = 0; i < numberOfRowsForContext; i++)
             {
-                lower_ontology[i] = new char[numberOfColumnsForContext];
+                contextRows[i] = new char[numberOfColumnsForContext];
             }
             for (int i = 0; i < numberOfRowsForContext; i++)
             {
                 for (int j = 0; j < numberOfColumnsForContext; j++)
                 {
-                    lower_ontology[i][j] = ' ';
+                    contextRows[i][j] = ' ';
                 }
             }
             try
@@ -390,7 +390,7 @@ namespace DASACT
                     // quadratic time in the number of distinct rows.
                     for (int j = 0; j < numberOfExistingRowsInContext; j++)
                     {
-                        if (compareTwoContext(TempContext, lower_ontology[j]))
+                        if (compareTwoContext(TempContext, contextRows[j]))
                         {
                             flag = false;
                             break;
@@ -400,7 +400,7 @@ namespace DASACT
                     {
                         // The swap moves the parsed row into the table and leaves the old blank
                         // row's contents in TempContext, which is cleared again on the next line.
-                        swapTwoContexts(ref TempContext, ref lower_ontology[numberOfExistingRowsInContext]);
+                        swapTwoContexts(ref TempContext, ref contextRows[numberOfExistingRowsInContext]);
                         ++numberOfExistingRowsInContext;
                     }
                 }
@@ -479,7 +479,7 @@ namespace DASACT
                     flag = true;
                     for (int j = 0; j < numberOfColumnsForContext; j++)
                     {
-                        if (AuI[j] != ' ' && lower_ontology[k][j] != AuI[j])
+                        if (AuI[j] != ' ' && contextRows[k][j] != AuI[j])
                         {
                             flag = false;
                             break;
@@ -487,7 +487,7 @@ namespace DASACT
                     }
                     if (flag)
                     {
-                        findIntersectionOfTwoContextEntries(AcI, lower_ontology[k], ref AcI);
+                        findIntersectionOfTwoContextEntries(AcI, contextRows[k], ref AcI);
                     }
                 }
                 //New Canonicalizing Phase
@@ -522,7 +522,7 @@ namespace DASACT
             }
             // The raw rows are no longer needed once the groups are built. Releasing them frees
             // numberOfRowsForContext × 42 chars before the link tables are allocated.
-            lower_ontology = null;
+            contextRows = null;
             GC.Collect();
 
             // This is an exchange sort into ascending size order. The later scans need it, since
